@@ -7,13 +7,13 @@ using UnityEngine.UI;
 
 public class GameControllerLevelFour : MonoBehaviour {
 
-	public ScriptsL4 scripts;
-	public ItemsL4 items;
-	public CombosL4 combos;
-	public GamesL4 games;
-	public MenusL4 menus;
-	public HintL4 hints;
-	public BingoL4 bingos;
+	public ScriptsL7 scripts;
+	public ItemsL7 items;
+	public CombosL7 combos;
+	public GamesL7 games;
+	public MenusL7 menus;
+	public HintL7 hints;
+	public BingoL7 bingos;
 	public MenuManager menuManager;
 
 	#region Time

@@ -7,13 +7,13 @@ using Assets.Scripts.Levels_and_Games.World_2.Level_8;
 
 public class GameControllerLevelNine : MonoBehaviour {
 
-	public ScriptsL9 scripts;
-	public ItemsL9 items;
-	public CombosL9 combos;
-	public GamesL9 games;
-	public MenusL9 menus;
-	public HintL9 hints;
-	public BingoL9 bingos;
+	public ScriptsL7 scripts;
+	public ItemsL7 items;
+	public CombosL7 combos;
+	public GamesL7 games;
+	public MenusL7 menus;
+	public HintL7 hints;
+	public BingoL7 bingos;
 	public MenuManager menuManager;
 
 	#region GamePlay variables

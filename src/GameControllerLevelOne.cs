@@ -8,15 +8,15 @@ using UnityEngine.UI;
 public class GameControllerLevelOne : MonoBehaviour
 {
 	// Scripts
-	public Scripts scripts;
+	public ScriptsL7 scripts;
 
 	// Categories
-	public Items items;
-	public Combos combos;
+	public ItemsL7 items;
+	public CombosL7 combos;
 	public Games games;
-	public Menus menus;
-	public Hint hints;
-	public Bingo bingos;
+	public MenusL7 menus;
+	public HintL7 hints;
+	public BingoL7 bingos;
 
 	// Scripts Managers
 	public MenuManager menuManager;

@@ -8,13 +8,13 @@ public class GameControllerLevelSix : MonoBehaviour
 {
 
     #region Variables
-    public ScriptsL6 scripts;
-    public ItemsL6 items;
-    public CombosL6 combos;
-    public GamesL6 games;
-    public MenusL6 menus;
-    public HintL6 hints;
-    public BingoL6 bingos;
+    public ScriptsL7 scripts;
+    public ItemsL7 items;
+    public CombosL7 combos;
+    public GamesL7 games;
+    public MenusL7 menus;
+    public HintL7 hints;
+    public BingoL7 bingos;
     public MenuManager menuManager;
 
     private int playTime;

@@ -14,13 +14,13 @@ using UnityEngine.UI;
  /// </summary>
  public class GameControllerLevelTwo : MonoBehaviour {
 
-    public ScriptsL2 scripts;
-    public ItemsL2 items;
-    public CombosL2 combos;
-    public GamesL2 games;
-    public MenusL2 menus;
-    public HintL2 hints;
-    public BingoL2 bingos;
+    public ScriptsL7 scripts;
+    public ItemsL7 items;
+    public CombosL7 combos;
+    public GamesL7 games;
+    public MenusL7 menus;
+    public HintL7 hints;
+    public BingoL7 bingos;
 
     // play time
     public MenuManager menuManager;
