@@ -60,7 +60,12 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T();
+			return (T)AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(Type componentType)
+		{
+			Component component = (Component)Activator.CreateInstance(componentType);
 			Attach(component);
 			if (activeInHierarchy) Engine.Activated(this);
 			return component;
