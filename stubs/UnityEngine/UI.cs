@@ -10,7 +10,14 @@ namespace UnityEngine.UI
 
 	public class Image : Behaviour
 	{
-		public float fillAmount = 1;
+		float fill = 1;
+
+		/// <summary>Kept between 0 and 1.</summary>
+		public float fillAmount
+		{
+			get { return fill; }
+			set { fill = System.Math.Clamp(value, 0f, 1f); }
+		}
 	}
 
 	public class Button : Behaviour

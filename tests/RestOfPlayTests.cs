@@ -1,0 +1,189 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The rest of play, driven by the example's commands.</summary>
+public class RestOfPlayTests
+{
+	static string FirstListed(LevelScene scene)
+	{
+		return scene.ListTexts().Select(t => t.text).First(w => w != "");
+	}
+
+	static GameObject Game(LevelScene scene, string name)
+	{
+		object games = scene.controller.GetType().GetField("games").GetValue(scene.controller);
+		return (GameObject)games.GetType().GetField(name).GetValue(games);
+	}
+
+	[Fact]
+	public void TimeAttackCountsDownFromThirtyThenEndsAndPays()
+	{
+		string prefs = RulesTests.NewPrefsFile();
+		LevelScene scene = PlayTests.Launch("Two", true, prefs);
+		Assert.Equal("00:30", scene.timeText.text);
+
+		scene.Run("find " + FirstListed(scene));
+		Assert.Equal(10000, scene.Score());
+		scene.Run("wait 26.1");
+		Assert.Equal("00:04", scene.timeText.text);
+		Assert.True(scene.sound.clock.isPlaying);
+		Assert.False(scene.menus.highScoreMenu.activeSelf);
+
+		scene.Run("wait 5.5");
+
+		Assert.Equal("00:00", scene.timeText.text);
+		Assert.True(scene.sound.clockEnd.isPlaying);
+		Assert.True(scene.menus.highScoreMenu.activeSelf);
+		Assert.Equal("10000", scene.highScoreText.text);
+		Assert.Equal(GeneralSettings.FIRST_COINS + 50, PlayerPrefs.GetInt("coins"));
+		Assert.Equal(10000, PlayerPrefs.GetInt("pointsInLevelTwoTA"));
+
+		scene = PlayTests.Launch("Two", true, prefs, File.ReadAllLines(prefs));
+		Assert.True(Game(scene, "gameTA").activeSelf);
+		Assert.Equal(4, scene.ListTexts().Count(t => t.text != ""));
+	}
+
+	[Fact]
+	public void QuickFindsRaiseTheComboToSixAndItRunsOutInThreeSeconds()
+	{
+		LevelScene scene = PlayTests.Launch("One", false, RulesTests.NewPrefsFile(), "levelOneGameNumber=5");
+
+		foreach (int multiplier in new[] { 1, 2, 3, 4, 5, 6, 6 })
+		{
+			int score = scene.Score();
+			scene.Run("find " + FirstListed(scene));
+			Assert.Equal(score + 10000 * multiplier, scene.Score());
+			Assert.Equal("X" + multiplier, scene.bingos.bingoMultiplierText.text);
+		}
+		scene.Run("wait 2.9");
+		Assert.True(scene.combos.comboFull.fillAmount > 0);
+		scene.Run("wait 0.2");
+		Assert.Equal(0, scene.combos.comboFull.fillAmount);
+
+		int before = scene.Score();
+		scene.Run("find " + FirstListed(scene));
+		Assert.Equal(before + 10000, scene.Score());
+		scene.Run("find " + FirstListed(scene));
+		Assert.Equal(before + 30000, scene.Score());
+	}
+
+	[Fact]
+	public void MissesShowMarkersResetTheComboAndFiveQuickOnesHoldPlay()
+	{
+		LevelScene scene = PlayTests.Launch("One", false, RulesTests.NewPrefsFile(), "levelOneGameNumber=5");
+		scene.Run("find " + FirstListed(scene));
+
+		scene.Run("miss");
+		Assert.Contains("miss markers 1", scene.State());
+		Assert.True(scene.sound.soundWrong.isPlaying);
+		Assert.Equal(0, scene.combos.comboFull.fillAmount);
+		scene.Run("find " + FirstListed(scene));
+		Assert.Equal(20000, scene.Score());
+		Assert.Contains("miss markers 0", scene.State());
+
+		for (int i = 0; i < 5; i++)
+			scene.Run("miss");
+		scene.Run("wait 1.1");
+		Assert.True(scene.menus.penaltyPauseMenu.activeSelf);
+		Assert.False(scene.menus.gamePlayMenu.activeSelf);
+		Assert.Equal("4", scene.penaltyText.text);
+		string clock = scene.timeText.text;
+		scene.Run("wait 3.8");
+		Assert.Equal(clock, scene.timeText.text);
+
+		scene.Run("wait 0.2");
+		Assert.False(scene.menus.penaltyPauseMenu.activeSelf);
+		Assert.True(scene.menus.gamePlayMenu.activeSelf);
+		scene.Run("wait 1.1");
+		Assert.NotEqual(clock, scene.timeText.text);
+		scene.Run("find " + FirstListed(scene));
+		Assert.Equal(30000, scene.Score());
+	}
+
+	[Fact]
+	public void HintsCostCoinsAndWithTooFewTheVideoOfferHoldsPlay()
+	{
+		LevelScene scene = PlayTests.Launch("One", false, RulesTests.NewPrefsFile());
+
+		scene.Run("hint");
+		Assert.Equal(80, GeneralSettings.coins);
+		Assert.Equal(80, PlayerPrefs.GetInt("coins"));
+		GameObject marker = GameObject.FindGameObjectWithTag("Hint");
+		HiddenObject hinted = Resources.FindObjectsOfTypeAll<HiddenObject>()
+			.Single(h => h.transform.position.x == marker.transform.position.x && h.transform.position.y == marker.transform.position.y);
+		Assert.Contains(hinted.translatedWord, scene.ListTexts().Select(t => t.text));
+		Assert.False(scene.hints.btnHint.interactable);
+		scene.Run("wait 1.4");
+		Assert.Contains("hint markers 1", scene.State());
+		scene.Run("wait 0.2");
+		Assert.Contains("hint markers 0", scene.State());
+		Assert.True(scene.hints.btnHint.interactable);
+		scene.Run("wait 9.9");
+		Assert.False(scene.sound.soundHintInactivity.isPlaying);
+		scene.Run("wait 0.2");
+		Assert.True(scene.sound.soundHintInactivity.isPlaying);
+
+		scene = PlayTests.Launch("One", false, RulesTests.NewPrefsFile(), "coins=10");
+		foreach (string answer in new[] { "yes", "no" })
+		{
+			scene.Run("hint");
+			Assert.True(scene.menus.videoForCoinsMenu.activeSelf);
+			Assert.False(Game(scene, "game1").activeSelf);
+			scene.Run("wait 1.1");
+			string clock = scene.timeText.text;
+			scene.Run("wait 1");
+			Assert.Equal(clock, scene.timeText.text);
+
+			scene.Run(answer);
+			Assert.True(scene.menus.gamePlayMenu.activeSelf);
+			Assert.True(Game(scene, "game1").activeSelf);
+			Assert.Equal(10, GeneralSettings.coins);
+			scene.Run("wait 1");
+			Assert.NotEqual(clock, scene.timeText.text);
+		}
+	}
+
+	[Fact]
+	public void PauseAndResumeByButtonsAndByBack()
+	{
+		LevelScene scene = PlayTests.Launch("One", false, RulesTests.NewPrefsFile());
+
+		foreach (string[] commands in new[] { new[] { "pause", "resume" }, new[] { "back", "back" } })
+		{
+			scene.Run(commands[0]);
+			Assert.True(scene.menus.pauseMenu.activeSelf);
+			Assert.True(BannerAndInterstital.Instance.bannerShown);
+			Assert.True(Game(scene, "game1").activeSelf);
+			scene.Run("wait 1.1");
+			Assert.False(Game(scene, "game1").activeSelf);
+			Assert.True(scene.sound.backgroundMenuMusic.isPlaying);
+			Assert.False(scene.sound.backgroundMusic.isPlaying);
+			string clock = scene.timeText.text;
+			scene.Run("wait 1");
+			Assert.Equal(clock, scene.timeText.text);
+
+			scene.Run(commands[1]);
+			Assert.False(scene.menus.pauseMenu.activeSelf);
+			Assert.False(BannerAndInterstital.Instance.bannerShown);
+			Assert.True(Game(scene, "game1").activeSelf);
+			Assert.True(scene.sound.backgroundMusic.isPlaying);
+			scene.Run("wait 1");
+			Assert.NotEqual(clock, scene.timeText.text);
+		}
+	}
+
+	[Fact]
+	public void RussianChosenGivesEveryTextTheRussianFont()
+	{
+		LevelScene scene = PlayTests.Launch("Four", false, RulesTests.NewPrefsFile(), "choosenLanguage=_rus");
+		Text[] texts = Resources.FindObjectsOfTypeAll<Text>();
+		Assert.Contains(scene.highScoreText, texts);
+		Assert.All(texts, text => Assert.Same(scene.russianFont, text.font));
+
+		scene = PlayTests.Launch("Four", false, RulesTests.NewPrefsFile(), "choosenLanguage=_eng");
+		Assert.All(Resources.FindObjectsOfTypeAll<Text>(), text => Assert.Same(scene.normalFont, text.font));
+	}
+}
