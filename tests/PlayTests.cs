@@ -15,7 +15,7 @@ public class PlayTests
 		return LevelScene.Launch(level, timeAttack);
 	}
 
-	static GameObject Game(LevelScene scene, string name)
+	internal static GameObject Game(LevelScene scene, string name)
 	{
 		object games = scene.controller.GetType().GetField("games").GetValue(scene.controller);
 		return (GameObject)games.GetType().GetField(name).GetValue(games);

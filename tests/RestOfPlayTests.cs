@@ -12,12 +12,6 @@ public class RestOfPlayTests
 		return scene.ListTexts().Select(t => t.text).First(w => w != "");
 	}
 
-	static GameObject Game(LevelScene scene, string name)
-	{
-		object games = scene.controller.GetType().GetField("games").GetValue(scene.controller);
-		return (GameObject)games.GetType().GetField(name).GetValue(games);
-	}
-
 	[Fact]
 	public void TimeAttackCountsDownFromThirtyThenEndsAndPays()
 	{
@@ -42,7 +36,7 @@ public class RestOfPlayTests
 		Assert.Equal(10000, PlayerPrefs.GetInt("pointsInLevelTwoTA"));
 
 		scene = PlayTests.Launch("Two", true, prefs, File.ReadAllLines(prefs));
-		Assert.True(Game(scene, "gameTA").activeSelf);
+		Assert.True(PlayTests.Game(scene, "gameTA").activeSelf);
 		Assert.Equal(4, scene.ListTexts().Count(t => t.text != ""));
 	}
 
@@ -131,7 +125,7 @@ public class RestOfPlayTests
 		{
 			scene.Run("hint");
 			Assert.True(scene.menus.videoForCoinsMenu.activeSelf);
-			Assert.False(Game(scene, "game1").activeSelf);
+			Assert.False(PlayTests.Game(scene, "game1").activeSelf);
 			scene.Run("wait 1.1");
 			string clock = scene.timeText.text;
 			scene.Run("wait 1");
@@ -139,7 +133,7 @@ public class RestOfPlayTests
 
 			scene.Run(answer);
 			Assert.True(scene.menus.gamePlayMenu.activeSelf);
-			Assert.True(Game(scene, "game1").activeSelf);
+			Assert.True(PlayTests.Game(scene, "game1").activeSelf);
 			Assert.Equal(10, GeneralSettings.coins);
 			scene.Run("wait 1");
 			Assert.NotEqual(clock, scene.timeText.text);
@@ -156,9 +150,9 @@ public class RestOfPlayTests
 			scene.Run(commands[0]);
 			Assert.True(scene.menus.pauseMenu.activeSelf);
 			Assert.True(BannerAndInterstital.Instance.bannerShown);
-			Assert.True(Game(scene, "game1").activeSelf);
+			Assert.True(PlayTests.Game(scene, "game1").activeSelf);
 			scene.Run("wait 1.1");
-			Assert.False(Game(scene, "game1").activeSelf);
+			Assert.False(PlayTests.Game(scene, "game1").activeSelf);
 			Assert.True(scene.sound.backgroundMenuMusic.isPlaying);
 			Assert.False(scene.sound.backgroundMusic.isPlaying);
 			string clock = scene.timeText.text;
@@ -168,7 +162,7 @@ public class RestOfPlayTests
 			scene.Run(commands[1]);
 			Assert.False(scene.menus.pauseMenu.activeSelf);
 			Assert.False(BannerAndInterstital.Instance.bannerShown);
-			Assert.True(Game(scene, "game1").activeSelf);
+			Assert.True(PlayTests.Game(scene, "game1").activeSelf);
 			Assert.True(scene.sound.backgroundMusic.isPlaying);
 			scene.Run("wait 1");
 			Assert.NotEqual(clock, scene.timeText.text);
