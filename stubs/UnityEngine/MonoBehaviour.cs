@@ -81,7 +81,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
-		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public static class Engine
@@ -214,9 +213,7 @@ namespace UnityEngine
 				if (method == null) continue;
 				try
 				{
-					object result = method.Invoke(target, null);
-					IEnumerator routine = result as IEnumerator;
-					if (routine != null) target.StartCoroutine(routine);
+					method.Invoke(target, null);
 				}
 				catch (TargetInvocationException e)
 				{
