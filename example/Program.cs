@@ -1,6 +1,5 @@
 // Plays a level from typed commands: dotnet run --project example -- <level> [ta]
 using System;
-using System.Linq;
 
 static class Program
 {
