@@ -67,7 +67,7 @@ namespace UnityEngine
 		{
 			Component component = (Component)Activator.CreateInstance(componentType);
 			Attach(component);
-			if (activeInHierarchy) Engine.Activated(this);
+			if (activeInHierarchy) Engine.Wake(component);
 			return component;
 		}
 

@@ -118,8 +118,9 @@ namespace UnityEngine
 		public static void StartScene()
 		{
 			loading = false;
-			foreach (GameObject gameObject in objects.ToList())
-				if (gameObject.activeInHierarchy) Activated(gameObject);
+			foreach (GameObject gameObject in objects.Where(o => o.activeInHierarchy).ToList())
+				foreach (Component component in gameObject.components.ToList())
+					Wake(component);
 		}
 
 		/// <summary>One frame: Start for new scripts, Update, due Invokes and coroutines, then animators.</summary>
@@ -185,23 +186,27 @@ namespace UnityEngine
 				.Where(b => b.enabled).ToList();
 		}
 
-		/// <summary>Awake for the object's scripts and those below it that are now active; animators start over.</summary>
+		/// <summary>Wakes the object's components and those below it that are now active.</summary>
 		internal static void Activated(GameObject gameObject)
 		{
-			if (loading) return;
 			foreach (Component component in gameObject.components.ToList())
-			{
-				Animator animator = component as Animator;
-				if (animator != null) animator.time = 0;
-				MonoBehaviour behaviour = component as MonoBehaviour;
-				if (behaviour != null && !behaviour.awoken)
-				{
-					behaviour.awoken = true;
-					Call(behaviour, "Awake");
-				}
-			}
+				Wake(component);
 			foreach (Transform child in gameObject.transform.children.ToList())
 				if (child.gameObject.activeSelf) Activated(child.gameObject);
+		}
+
+		/// <summary>Awake for a script the first time, once the scene has started; an animator starts over.</summary>
+		internal static void Wake(Component component)
+		{
+			if (loading) return;
+			Animator animator = component as Animator;
+			if (animator != null) animator.time = 0;
+			MonoBehaviour behaviour = component as MonoBehaviour;
+			if (behaviour != null && !behaviour.awoken)
+			{
+				behaviour.awoken = true;
+				Call(behaviour, "Awake");
+			}
 		}
 
 		/// <summary>Calls a method without parameters by name, private ones too; false when the script has none.</summary>
