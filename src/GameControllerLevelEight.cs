@@ -448,6 +448,7 @@ public class GameControllerLevelEight : MonoBehaviour
 
 		menuManager.ShowMenu (menus.gamePlayMenu);
 		
+		StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
 		//to continue animation 
 		StartCoroutine (WaitForPauseMenuToClose ());
 		
@@ -1009,6 +1010,7 @@ public class GameControllerLevelEight : MonoBehaviour
 			Variables.startGame = false;
 			
 			Variables.pauseOn = true;
+			StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 			
 			if (GeneralSettings.world2CurrentLevel == 4) {
 				switch (GeneralSettings.world2GameNumberInLevel [4]) {

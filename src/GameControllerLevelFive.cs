@@ -469,6 +469,7 @@ public class GameControllerLevelFive : MonoBehaviour
 
 		menuManager.ShowMenu(menus.gamePlayMenu);
 		
+		StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
 		// The game only becomes active again once both the pause menu and the penalty menu are
 		// inactive. Only then do the flags flip and the timer restart.
 		StartCoroutine(WaitForPauseMenuToClose());
@@ -1079,6 +1080,7 @@ public class GameControllerLevelFive : MonoBehaviour
 			// hidden directly and there is no wait for an animation.
 			Variables.startGame = false;
 			Variables.pauseOn = true;
+			StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 			
 			if (GeneralSettings.currentLevel==7)
 			{

@@ -486,6 +486,7 @@ public class GameControllerLevelFour : MonoBehaviour {
 
 		BannerAndInterstital.Instance.HideBanner();
 		menuManager.ShowMenu(menus.gamePlayMenu);
+		StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
 		StartCoroutine(WaitForPauseMenuToClose());
         
         if (GeneralSettings.currentLevel == 5)
@@ -1164,6 +1165,7 @@ public class GameControllerLevelFour : MonoBehaviour {
 			menuManager.ShowMenu(menus.videoForCoinsMenu);
 			Variables.startGame = false;
 			Variables.pauseOn = true;
+			StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 						
 			//CurrentlyPlaying Object
 			if (GeneralSettings.currentLevel == 5) {

@@ -425,6 +425,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 
 		menuManager.ShowMenu (menus.gamePlayMenu);
 		
+		StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
 		StartCoroutine (WaitForPauseMenuToClose ());
 		#region To set active specified game object
 		if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_8_jungle) {
@@ -974,11 +975,11 @@ public class GameControllerLevelNine : MonoBehaviour {
 	private void BuyCoins()
 	{
 		try {
-			// This is the same freeze as a pause, except that no coroutine is stopped. Because
-			// startGame is false, the running timer loop exits on its next tick.
+			// This is the same freeze as a pause, without the wait for an animation.
 			menuManager.ShowMenu (menus.videoForCoinsMenu);
 			Variables.startGame = false;
 			Variables.pauseOn = true;
+			StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 
 			#region To set inactive specified game object
 			if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_8_jungle) {

@@ -313,6 +313,7 @@ public class GameControllerLevelOne : MonoBehaviour
 		BannerAndInterstital.Instance.HideBanner();
 		
 		menuManager.ShowMenu(menus.gamePlayMenu);
+		StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
 		// Start the play timer
 		StartCoroutine(WaitForPauseMenuToClose());
 		
@@ -346,8 +347,8 @@ public class GameControllerLevelOne : MonoBehaviour
 		} while (menus.pauseMenu.activeSelf || menus.penaltyPauseMenu.activeSelf);
 		
 		Variables.startGame = true; // Start the game first.
-		// Clearing startGame in PauseGame ends the old Playtimer on its next tick. When the level
-		// is 0, a new one is started only after both pause menus have closed.
+		// ResumeGame has stopped the old Playtimer. When the level is 0, a new one is started
+		// only after both pause menus have closed.
 		Variables.pauseOn = false;
 		
 		if(GeneralSettings.currentLevel == 0)
@@ -906,10 +907,11 @@ public class GameControllerLevelOne : MonoBehaviour
 		try 
 		{
 			menuManager.ShowMenu(menus.videoForCoinsMenu);
-			// Stops play the same way a pause does: clearing startGame ends Playtimer, and the
-			// board is hidden until VideoForCoinsYes or VideoForCoinsNo brings it back.
+			// Stops play the same way a pause does, and the board is hidden until VideoForCoinsYes
+			// or VideoForCoinsNo brings it back.
 			Variables.startGame = false; 
 			Variables.pauseOn = true;
+			StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 			
 			switch (GeneralSettings.gameNumberInLevel[0])
 			{
@@ -955,7 +957,7 @@ public class GameControllerLevelOne : MonoBehaviour
 			case 6: games.game6.SetActive(true); break;
 		}
 		
-		// Starts a new timer because clearing startGame in BuyCoins ended the previous one.
+		// Starts a new timer because BuyCoins stopped the previous one.
 		StartCoroutine(Playtimer());
 		
 		SoundManager.Instance.BackgroundMenuMusicStop();

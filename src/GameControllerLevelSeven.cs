@@ -488,6 +488,7 @@ public class GameControllerLevelSeven : MonoBehaviour
         BannerAndInterstital.Instance.HideBanner();
         menuManager.ShowMenu(menus.gamePlayMenu);
 
+        StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
         StartCoroutine(WaitForPauseMenuToClose());
 
         if (GeneralSettings.world2CurrentLevel == 2)
@@ -1154,8 +1155,7 @@ public class GameControllerLevelSeven : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the coins video menu and pauses play by hand. The timer loop ends on its next tick
-    /// because startGame is cleared.
+    /// Opens the coins video menu and pauses play by hand, stopping the running timer.
     /// </summary>
     void BuyCoins()
     {
@@ -1164,6 +1164,7 @@ public class GameControllerLevelSeven : MonoBehaviour
             menuManager.ShowMenu(menus.videoForCoinsMenu);
             Variables.startGame = false;
             Variables.pauseOn = true;
+            StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 
             if (GeneralSettings.world2CurrentLevel == 2)
             {

@@ -467,6 +467,7 @@ public class GameControllerLevelSix : MonoBehaviour
     {
         BannerAndInterstital.Instance.HideBanner();
         menuManager.ShowMenu(menus.gamePlayMenu);
+        StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
         StartCoroutine(WaitForPauseMenuToClose());
 
         if (GeneralSettings.world2CurrentLevel == 0)
@@ -549,7 +550,7 @@ public class GameControllerLevelSix : MonoBehaviour
         Variables.startGame = true;
         Variables.pauseOn = false;
         // Starts a fresh timer coroutine because pausing ended the old one: the timers exit when
-        // startGame goes false, and WaitForAnimation calls StopAllCoroutines.
+        // startGame goes false, and WaitForAnimation and ResumeGame call StopAllCoroutines.
         if (GeneralSettings.world2CurrentLevel == 0)
         {
             StartCoroutine(Playtimer());
@@ -1090,8 +1091,8 @@ public class GameControllerLevelSix : MonoBehaviour
     }
 
     /// <summary>
-    /// Pauses through startGame and pauseOn without stopping coroutines. The timer loops exit on
-    /// their next tick, and VideoForCoinsYes/No start new ones.
+    /// Pauses through startGame and pauseOn and stops the running timer; VideoForCoinsYes/No
+    /// start new ones.
     /// </summary>
     private void BuyCoins()
     {
@@ -1101,6 +1102,7 @@ public class GameControllerLevelSix : MonoBehaviour
             menuManager.ShowMenu(menus.videoForCoinsMenu);
             Variables.startGame = false;
             Variables.pauseOn = true;
+            StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 
 
             if (GeneralSettings.world2CurrentLevel == 0)

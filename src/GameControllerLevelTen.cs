@@ -419,6 +419,7 @@ public class GameControllerLevelTen : MonoBehaviour
         BannerAndInterstital.Instance.HideBanner();
 
         menuManager.ShowMenu(menus.gamePlayMenu);
+        StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
         StartCoroutine(WaitForPauseMenuToClose());
         if (GeneralSettings.world2CurrentLevel == 8)
         {
@@ -1024,6 +1025,7 @@ public class GameControllerLevelTen : MonoBehaviour
             menuManager.ShowMenu(menus.videoForCoinsMenu);
             Variables.startGame = false;
             Variables.pauseOn = true;
+            StopAllCoroutines(); // ends the running timer now; the answer starts a new one
             if (GeneralSettings.world2CurrentLevel == 8)
             {
                 switch (GeneralSettings.world2GameNumberInLevel[8])

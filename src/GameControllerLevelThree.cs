@@ -379,6 +379,7 @@ public class GameControllerLevelThree : MonoBehaviour
 	{
 		BannerAndInterstital.Instance.HideBanner ();
 		menuManager.ShowMenu (menus.gamePlayMenu);
+		StopAllCoroutines (); // also ends a timer that a pause shorter than its animation left waiting
 		StartCoroutine (WaitForPauseMenuToClose ());
 
 		if (GeneralSettings.currentLevel == 3) {
@@ -891,6 +892,7 @@ public class GameControllerLevelThree : MonoBehaviour
 			menuManager.ShowMenu (menus.videoForCoinsMenu);
 			Variables.startGame = false;
 			Variables.pauseOn = true;
+			StopAllCoroutines (); // ends the running timer now; the answer starts a new one
 
 			if (GeneralSettings.currentLevel == 3) {
 				switch (GeneralSettings.gameNumberInLevel [3]) {

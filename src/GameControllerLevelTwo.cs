@@ -421,6 +421,7 @@ using UnityEngine.UI;
         BannerAndInterstital.Instance.HideBanner();
 
         menuManager.ShowMenu(menus.gamePlayMenu);
+        StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
         StartCoroutine(WaitForPauseMenuToClose());
 
         if (GeneralSettings.currentLevel == 1) {
@@ -946,6 +947,7 @@ using UnityEngine.UI;
             menuManager.ShowMenu(menus.videoForCoinsMenu);
             Variables.startGame = false;
             Variables.pauseOn = true;
+            StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 
             if (GeneralSettings.currentLevel == 1) {
                 switch (GeneralSettings.gameNumberInLevel[1]) {

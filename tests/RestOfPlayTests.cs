@@ -7,9 +7,23 @@ using Xunit;
 /// <summary>The rest of play, driven by the example's commands.</summary>
 public class RestOfPlayTests
 {
+	static readonly string[] levels = { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten" };
+
 	static string FirstListed(LevelScene scene)
 	{
 		return scene.ListTexts().Select(t => t.text).First(w => w != "");
+	}
+
+	/// <summary>After the clock's first tick, stops play, answers half a second later, then times the clock.</summary>
+	static void AssertOneClockAfterQuickAnswer(LevelScene scene, string stop, string answer)
+	{
+		scene.Run("wait 1");
+		scene.Run(stop);
+		scene.Run("wait 0.5");
+		scene.Run(answer);
+		int clock = int.Parse(scene.timeText.text.Substring(3));
+		scene.Run("wait 3.5");
+		Assert.Equal(clock + 3, int.Parse(scene.timeText.text.Substring(3)));
 	}
 
 	[Fact]
@@ -138,6 +152,11 @@ public class RestOfPlayTests
 			scene.Run("wait 1");
 			Assert.NotEqual(clock, scene.timeText.text);
 		}
+
+		// An offer answered at once leaves one clock running, in every level.
+		for (int i = 0; i < levels.Length; i++)
+			AssertOneClockAfterQuickAnswer(PlayTests.Launch(levels[i], false, RulesTests.NewPrefsFile(), "coins=10"),
+				"hint", new[] { "yes", "no", "back" }[i % 3]);
 	}
 
 	[Fact]
@@ -167,6 +186,11 @@ public class RestOfPlayTests
 			scene.Run("wait 1");
 			Assert.NotEqual(clock, scene.timeText.text);
 		}
+
+		// A pause ended at once leaves one clock running, in every level.
+		for (int i = 0; i < levels.Length; i++)
+			AssertOneClockAfterQuickAnswer(PlayTests.Launch(levels[i], false, RulesTests.NewPrefsFile()),
+				"pause", i % 2 == 0 ? "resume" : "back");
 	}
 
 	[Fact]
