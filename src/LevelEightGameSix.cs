@@ -223,7 +223,7 @@ public class LevelEightGameSix : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                         {
                             return;
                         }

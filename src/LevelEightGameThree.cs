@@ -164,7 +164,7 @@ public class LevelEightGameThree : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                         {
                             return;
                         }

@@ -161,7 +161,7 @@ public class LevelEightGameTwo : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                         {
                             return;
                         }

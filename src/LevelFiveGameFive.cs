@@ -142,7 +142,7 @@ public class LevelFiveGameFive : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons"))
                         {
                             return;
                         }

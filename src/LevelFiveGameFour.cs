@@ -130,7 +130,7 @@ public class LevelFiveGameFour : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons"))
                         {
                             return;
                         }

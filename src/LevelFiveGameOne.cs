@@ -124,7 +124,7 @@ public class LevelFiveGameOne : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons"))
                         {
                             return;
                         }

@@ -128,7 +128,7 @@ public class LevelFourGameFive : MonoBehaviour
 						{
 							// Taps on the UI layers return early and also skip ComboByTime that
 							// frame.
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 								return;
 							else
 							{

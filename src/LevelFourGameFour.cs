@@ -123,7 +123,7 @@ public class LevelFourGameFour : MonoBehaviour
 						else
 						{
 							// UI hits return without running ComboByTime.
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 								return;
 							else
 							{

@@ -118,7 +118,7 @@ public class LevelFourGameOne : MonoBehaviour
 						else
 						{
 							// UI hits return early and also skip ComboByTime.
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 								return;
 							else
 							{

@@ -200,7 +200,7 @@ public class LevelFourGameSix : MonoBehaviour {
 							gameController.WrongAnswer();												
 						}	
 										
-						else if(result.Equals("Buttons") || result.Equals("BuyCoins")) {
+						else if(result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins")) {
 							// Taps on UI areas neither score nor count as wrong.
 							return;
 						}

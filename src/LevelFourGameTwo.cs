@@ -130,7 +130,7 @@ public class LevelFourGameTwo : MonoBehaviour {
 							gameController.WrongAnswer();												
 						}	
 										
-						else if(result.Equals("Buttons") || result.Equals("BuyCoins")) {
+						else if(result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins")) {
 							// UI hits neither score nor count as wrong.
 							return;
 						}

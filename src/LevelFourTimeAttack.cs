@@ -186,7 +186,7 @@ public class LevelFourTimeAttack : MonoBehaviour
                         {
                             gameControllerTA.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons"))
                         {
                             // Taps on the UI buttons or the buy coins area are neither right nor
                             // wrong; returning also skips ComboByTime this frame.

@@ -129,7 +129,7 @@ public class LevelOneGameFive : MonoBehaviour {
 						else { 
 							// Hits on the interface return before ComboByTime, so the combo timer
 							// skips that frame.
-							if(result.Equals("Buttons") || result.Equals("BuyCoins")){
+							if(result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins")){
 							return;
 						}
 						// Any other name is taken to be a hidden object, and it must have an

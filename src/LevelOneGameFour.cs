@@ -117,7 +117,7 @@ public class LevelOneGameFour : MonoBehaviour {
 						else { 
 							// Interface hits return early, which also skips ComboByTime for that
 							// frame.
-							if(result.Equals("Buttons") || result.Equals("BuyCoins")){
+							if(result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins")){
 							return;
 						}
 						// Any other hit name must be a hidden object with an AnimationHolder

@@ -111,7 +111,7 @@ public class LevelOneGameOne : MonoBehaviour {
 						}
 						else { 
 							// Interface taps neither score nor count as misses.
-							if(result.Equals("Buttons") || result.Equals("BuyCoins")){
+							if(result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins")){
 							return;
 						}
 						GameObject.Find(result + "/AnimationHolder").animation.Play();

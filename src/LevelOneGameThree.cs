@@ -153,7 +153,7 @@ public class LevelOneGameThree : MonoBehaviour
 						else
 						{
 							//to prevent an error of the buttons and buycoins (no object to find there)-
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 								return;
 							else
 							{

@@ -151,7 +151,7 @@ public class LevelOneGameTwo : MonoBehaviour
 						else
 						{
 							//to prevent an error of the buttons and buycoins (no object to find there)-
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 								return;
 							else
 							{

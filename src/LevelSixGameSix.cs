@@ -183,7 +183,7 @@ public class LevelSixGameSix : MonoBehaviour
                         {
                             // Taps on UI areas are ignored. The return also skips ComboByTime for
                             // this frame.
-                            if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                            if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                             {
                                 return;
                             }

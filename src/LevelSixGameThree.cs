@@ -134,7 +134,7 @@ public class LevelSixGameThree : MonoBehaviour
 						else
 						{
 							// UI hits are ignored, and ComboByTime is skipped for that frame.
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 							{
 								return;
 							}

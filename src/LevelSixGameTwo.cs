@@ -133,7 +133,7 @@ public class LevelSixGameTwo : MonoBehaviour
                         else
                         {
                             // UI hits return early, and ComboByTime is skipped for that frame.
-                            if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                            if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                             {
                                 return;
                             }

@@ -158,7 +158,7 @@ public class LevelTenGameFive : MonoBehaviour
 						}
 						else
 						{
-							if( result.Equals ("Buttons") || result.Equals("BuyCoins"))
+							if( result.Equals (string.Empty) || result.Equals ("Buttons") || result.Equals("BuyCoins"))
 							{	
 								// Taps on UI buttons or the coin shop are ignored and give neither
 								// penalty nor score.

@@ -140,7 +140,7 @@ public class LevelTenGameFour : MonoBehaviour
 						else
 						{
 							// UI and shop hits return without scoring or penalty.
-							if( result.Equals ("Buttons") || result.Equals("BuyCoins"))
+							if( result.Equals (string.Empty) || result.Equals ("Buttons") || result.Equals("BuyCoins"))
 							{	
 								return;
 							}

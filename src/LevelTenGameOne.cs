@@ -131,7 +131,7 @@ public class LevelTenGameOne : MonoBehaviour
 						else
 						{
 							// UI and shop taps are ignored.
-							if( result.Equals ("Buttons") || result.Equals("BuyCoins"))
+							if( result.Equals (string.Empty) || result.Equals ("Buttons") || result.Equals("BuyCoins"))
 							{	
 								return;
 							}

@@ -180,7 +180,7 @@ public class LevelTenGameSix : MonoBehaviour
 						else
 						{
 							// UI and shop taps score nothing and bring no penalty.
-							if( result.Equals ("Buttons") || result.Equals("BuyCoins"))
+							if( result.Equals (string.Empty) || result.Equals ("Buttons") || result.Equals("BuyCoins"))
 							{	
 								return;
 							}

@@ -140,7 +140,7 @@ public class LevelTenGameThree : MonoBehaviour
                         // return early and also skip ComboByTime for that frame.
                         if (result.Equals(GeneralSettings.BACKGROUND))
                             gameController.WrongAnswer();
-                        else if (result.Equals(GeneralSettings.BUTTONS) ||
+                        else if (result.Equals(string.Empty) || result.Equals(GeneralSettings.BUTTONS) ||
                             result.Equals(GeneralSettings.BUY_COINS))
                             return;
                         else

@@ -119,7 +119,7 @@ public class LevelTenGameTwo : MonoBehaviour
                         // frame.
                         if (result.Equals(GeneralSettings.BACKGROUND))
                             gameController.WrongAnswer();
-                        else if (result.Equals(GeneralSettings.BUTTONS) ||
+                        else if (result.Equals(string.Empty) || result.Equals(GeneralSettings.BUTTONS) ||
                             result.Equals(GeneralSettings.BUY_COINS))
                             return;
                         else

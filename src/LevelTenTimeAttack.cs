@@ -146,7 +146,7 @@ public class LevelTenTimeAttack : MonoBehaviour
                     {
                         if (result.Equals(GeneralSettings.BACKGROUND))
                             gameControllerTA.WrongAnswer();
-                        else if (result.Equals(GeneralSettings.BUTTONS) ||
+                        else if (result.Equals(string.Empty) || result.Equals(GeneralSettings.BUTTONS) ||
                             result.Equals(GeneralSettings.BUY_COINS))
                             return;
                         else

@@ -127,7 +127,7 @@ public class LevelThreeGameFive : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons")
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons")
                                 || result.Equals("BuyCoins"))
                         {
                             // Taps on UI return early, so ComboByTime is skipped on that frame.

@@ -148,7 +148,7 @@ public class LevelThreeGameOne : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                         {
                             // UI hits leave without counting; this return also skips ComboByTime
                             // on that frame.

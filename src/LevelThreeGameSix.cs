@@ -185,7 +185,7 @@ public class LevelThreeGameSix : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                         {
                             return;
                         }

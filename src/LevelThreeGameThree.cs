@@ -141,7 +141,7 @@ public class LevelThreeGameThree : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if(result.Equals("Buttons") || result.Equals("BuyCoins"))
+                        else if(result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
                         {
                             return;
                         }

@@ -169,7 +169,7 @@ public class LevelThreeTimeAttack : MonoBehaviour
 						{
 							// Taps on the UI layers return early, which also skips ComboByTime for
 							// that frame.
-							if (result.Equals("Buttons") || result.Equals("BuyCoins"))
+							if (result.Equals(string.Empty) || result.Equals("Buttons") || result.Equals("BuyCoins"))
 								return;
 							else
 							{

@@ -132,7 +132,7 @@ public class LevelTwoGameTwo : MonoBehaviour
                         {
                             gameController.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons")
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons")
                                 || result.Equals("BuyCoins"))
                         {
                             // Taps on UI return before ComboByTime, so the combo timer skips this

@@ -157,7 +157,7 @@ public class LevelTwoTimeAttack : MonoBehaviour
                         {
                             gameControllerTA.WrongAnswer();
                         }
-                        else if (result.Equals("Buttons")
+                        else if (result.Equals(string.Empty) || result.Equals("Buttons")
                                 || result.Equals("BuyCoins"))
                         {
                             // Taps on UI return early, so ComboByTime is skipped on that frame.

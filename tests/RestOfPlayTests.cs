@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -109,6 +110,17 @@ public class RestOfPlayTests
 		Assert.NotEqual(clock, scene.timeText.text);
 		scene.Run("find " + FirstListed(scene));
 		Assert.Equal(30000, scene.Score());
+
+		// A tap where nothing is, off the picture, is neither a find nor a miss, in every round.
+		foreach (string level in levels)
+			for (int round = 1; round <= (level == "One" ? 6 : 7); round++)
+			{
+				scene = PlayTests.Launch(level, round == 7, RulesTests.NewPrefsFile(), "level" + level + "GameNumber=" + Math.Min(round, 6));
+				Engine.Tap(new Vector2(1000, 1000));
+				Engine.Frame(LevelScene.FrameTime);
+				Assert.Contains("score 0 |", scene.State());
+				Assert.Contains("miss markers 0", scene.State());
+			}
 	}
 
 	[Fact]
