@@ -824,16 +824,14 @@ public class GameControllerLevelEight : MonoBehaviour
 		Vector3 rayOrigin = ray.origin;
 		
 		GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject ();
-		// If the pool is empty the method returns here, so no sound plays and the combo and hint
-		// are not reset.
-		if (wrongAnswer == null) {
-			return;
-		}	
-		
-		// The marker is placed at the tap position, with z set to 20 so it sits at a fixed depth.
-		wrongAnswer.transform.position = new Vector3 (rayOrigin.x, rayOrigin.y, 20f);
-		wrongAnswer.transform.rotation = gameObject.transform.rotation;
-		wrongAnswer.SetActive (true);
+		// If the pool is empty no marker shows, but the sound and the combo and hint resets still
+		// follow.
+		if (wrongAnswer != null) {
+			// The marker is placed at the tap position, with z set to 20 so it sits at a fixed depth.
+			wrongAnswer.transform.position = new Vector3 (rayOrigin.x, rayOrigin.y, 20f);
+			wrongAnswer.transform.rotation = gameObject.transform.rotation;
+			wrongAnswer.SetActive (true);
+		}
 		
 		
 		//sound
@@ -904,11 +902,14 @@ public class GameControllerLevelEight : MonoBehaviour
 	public void Hint(){
 		if (!hints.hintOn ) {
 			if (GeneralSettings.coins >= GeneralSettings.coinsForHint) {
-				GeneralSettings.coins -= GeneralSettings.coinsForHint;
-				PlayerPrefs.SetInt ("coins", GeneralSettings.coins);
-				PlayerPrefs.Save ();
-				hints.lostCoinsAnimator.Play(hints.lostCoinsState,-1,0f);
 				HintTheObject ();
+				// Only a hint that shows is paid for.
+				if (hints.hintOn) {
+					GeneralSettings.coins -= GeneralSettings.coinsForHint;
+					PlayerPrefs.SetInt ("coins", GeneralSettings.coins);
+					PlayerPrefs.Save ();
+					hints.lostCoinsAnimator.Play(hints.lostCoinsState,-1,0f);
+				}
 			} else {
 				Debug.LogWarning ("coins<: ");
 				BuyCoins ();

@@ -887,16 +887,14 @@ public class GameControllerLevelFive : MonoBehaviour
 		Vector3 pos 				= ray.origin;
 		GameObject wrongAnswer 		= WrongAnswerObjectPooler.instance.GetPooledObject();
 
-		// When the pool has no free marker, the method returns before the sound, the combo reset
-		// and the hint reset.
-		if (wrongAnswer == null) {
-			return;
+		// When the pool has no free marker, none shows; the sound, the combo reset and the hint
+		// reset still follow.
+		if (wrongAnswer != null) {
+			// The marker is placed at the tap's world x and y, with z fixed at 20.
+			wrongAnswer.transform.position = new Vector3(pos.x, pos.y, 20);
+			wrongAnswer.transform.rotation = transform.rotation;
+			wrongAnswer.SetActive(true);
 		}
-
-		// The marker is placed at the tap's world x and y, with z fixed at 20.
-		wrongAnswer.transform.position = new Vector3(pos.x, pos.y, 20);
-		wrongAnswer.transform.rotation = transform.rotation;
-		wrongAnswer.SetActive(true);
 
 
 		SoundManager.Instance.SoundWrongPlay();
@@ -967,12 +965,15 @@ public class GameControllerLevelFive : MonoBehaviour
 		{
 			if(GeneralSettings.coins >= GeneralSettings.coinsForHint)
 			{
-				// The coin balance is saved as soon as it is spent.
-				GeneralSettings.coins -= GeneralSettings.coinsForHint;
-				PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-				PlayerPrefs.Save();
-				hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0.0f);
 				HintTheObject();
+				// Only a hint that shows is paid for. The coin balance is saved as soon as it is spent.
+				if(hints.hintOn)
+				{
+					GeneralSettings.coins -= GeneralSettings.coinsForHint;
+					PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+					PlayerPrefs.Save();
+					hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0.0f);
+				}
 			}
 			else
 			{

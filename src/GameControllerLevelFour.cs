@@ -948,16 +948,14 @@ public class GameControllerLevelFour : MonoBehaviour {
 
 		GameObject wrongMesh = WrongAnswerObjectPooler.instance.GetPooledObject();
 
-		// With no free pooled object, the method returns before the sound, the combo reset and the
-		// hint reset.
-		if (wrongMesh == null) {
-			return;
+		// With no free pooled object no mark shows; the sound, the combo reset and the hint reset
+		// still follow.
+		if (wrongMesh != null) {
+			// The mark is placed at the tap's world x and y with z fixed at 20.
+			wrongMesh.transform.position = new Vector3(mousePosition.x, mousePosition.y, 20f);
+			wrongMesh.transform.rotation = transform.rotation;
+			wrongMesh.SetActive(true);
 		}
-
-		// The mark is placed at the tap's world x and y with z fixed at 20.
-		wrongMesh.transform.position = new Vector3(mousePosition.x, mousePosition.y, 20f);
-		wrongMesh.transform.rotation = transform.rotation;
-		wrongMesh.SetActive(true);
 
 		//play error sound
 		SoundManager.Instance.SoundWrongPlay();
@@ -1040,14 +1038,16 @@ public class GameControllerLevelFour : MonoBehaviour {
 		
 			if (GeneralSettings.coins >= GeneralSettings.coinsForHint) {
 		
-				// Coins are spent and saved before the hint is shown.
-				GeneralSettings.coins -= GeneralSettings.coinsForHint;
-				PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-				PlayerPrefs.Save();
-			
 				CheckCoinsForHint();
 				
 				HintTheObject();
+			
+				// Coins are spent and saved only for a hint that shows.
+				if (hints.hintOn) {
+					GeneralSettings.coins -= GeneralSettings.coinsForHint;
+					PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+					PlayerPrefs.Save();
+				}
 			
 			} else {
 			
@@ -1086,8 +1086,8 @@ public class GameControllerLevelFour : MonoBehaviour {
 				GameObject hintObject = HintObjectPooler.instance.GetPooledObject();
 				
 
-				// With no free pooled marker, no hint is shown and hintOn stays false, though the
-				// coins are already spent.
+				// With no free pooled marker, no hint is shown and hintOn stays false, so no coins
+				// are spent.
 				if (hintObject == null) {
 					return;
 				}
@@ -1111,9 +1111,8 @@ public class GameControllerLevelFour : MonoBehaviour {
 	public void DisableHint() {
 	
 		hints.hintOn = false;
-		// This sets a 1.5-second disable time, shorter than the 5 seconds set in Awake and after a
-		// hint expires.
-		hints.hintDisableTime = 1.5f;
+		// The same 5-second disable time as set in Awake and after a hint expires.
+		hints.hintDisableTime = 5f;
 		hints.hintInactivityTime = 10f;
 
 		GameObject[] holders = GameObject.FindGameObjectsWithTag("Hint");

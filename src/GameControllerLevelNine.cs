@@ -819,14 +819,14 @@ public class GameControllerLevelNine : MonoBehaviour {
 
 		GameObject wrong = WrongAnswerObjectPooler.instance.GetPooledObject();
 	
-		// If the pool is empty, the tap has already been counted, but no marker, sound, combo
-		// reset or hint reset happens.
-		if (wrong == null) { return; }
-		// The marker is placed at the ray origin's x and y, at a fixed depth of 20, the same depth
-		// the hint markers use.
-		wrong.transform.position = new Vector3(cameraRayOrigin.x, cameraRayOrigin.y, 20f);
-		wrong.transform.rotation = transform.rotation;
-		wrong.SetActive(true);	
+		// If the pool is empty, the tap is still counted and punished, but no marker shows.
+		if (wrong != null) {
+			// The marker is placed at the ray origin's x and y, at a fixed depth of 20, the same
+			// depth the hint markers use.
+			wrong.transform.position = new Vector3(cameraRayOrigin.x, cameraRayOrigin.y, 20f);
+			wrong.transform.rotation = transform.rotation;
+			wrong.SetActive(true);	
+		}
 		SoundManager.Instance.SoundWrongPlay ();
 		ResetCombo ();
 
@@ -884,17 +884,20 @@ public class GameControllerLevelNine : MonoBehaviour {
 	{
 		if(!hints.hintOn)
 		{
-			// The coins are taken and saved before the hint is shown. If no collider is enabled or
-			// the pool is empty, the cost has still been paid.
+			// The coins are taken and saved once the hint is shown. If no collider is enabled or
+			// the pool is empty, nothing is paid.
 			if (GeneralSettings.coins >= GeneralSettings.coinsForHint)
 			{
-				GeneralSettings.coins -= GeneralSettings.coinsForHint;
-				PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-				PlayerPrefs.Save();
-				
-				hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
-				
 				HintTheObject();
+				
+				if (hints.hintOn)
+				{
+					GeneralSettings.coins -= GeneralSettings.coinsForHint;
+					PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+					PlayerPrefs.Save();
+					
+					hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
+				}
 			}
 			else
 			{

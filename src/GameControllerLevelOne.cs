@@ -706,15 +706,16 @@ public class GameControllerLevelOne : MonoBehaviour
 		
 		GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject();
 		
-		// When the pool has no free marker, the rest of this method is skipped: no sound, no combo
-		// reset and no hint reset. The wrong tap is still counted.
-		if(wrongAnswer==null) return;
-		
-		// z = 20 places the marker at a fixed depth; only the x and y of the tap are used.
-		wrongAnswer.transform.position = new Vector3(wrongAnswerPosition.x, wrongAnswerPosition.y, 20);
-		
-		wrongAnswer.transform.rotation = transform.rotation;
-		wrongAnswer.SetActive(true);
+		// When the pool has no free marker, none shows; the sound, the combo reset and the hint
+		// reset still follow.
+		if(wrongAnswer!=null)
+		{
+			// z = 20 places the marker at a fixed depth; only the x and y of the tap are used.
+			wrongAnswer.transform.position = new Vector3(wrongAnswerPosition.x, wrongAnswerPosition.y, 20);
+			
+			wrongAnswer.transform.rotation = transform.rotation;
+			wrongAnswer.SetActive(true);
+		}
 		
 		SoundManager.Instance.SoundWrongPlay();
 		
@@ -783,7 +784,7 @@ public class GameControllerLevelOne : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Pays coinsForHint and saves the new balance before the hint is shown. With too few coins it
+	/// Pays coinsForHint and saves the new balance once the hint is shown. With too few coins it
 	/// opens the video-for-coins offer instead. The combo is reset in every case, even when a hint
 	/// is already on.
 	/// </summary>
@@ -793,13 +794,16 @@ public class GameControllerLevelOne : MonoBehaviour
 		{
 			if(GeneralSettings.coins >= GeneralSettings.coinsForHint) //if coins is enough
 			{
-				GeneralSettings.coins -= GeneralSettings.coinsForHint;
-				PlayerPrefs.SetInt("coins",GeneralSettings.coins);
-				PlayerPrefs.Save();
-
-				hints.lostCoinsAnimator.Play (hints.lostCoinsState, -1, 0f); // play Lost coin Animation
-				
 				HintTheObject(); //hint the object
+				
+				if(hints.hintOn) // pay only for a hint that shows
+				{
+					GeneralSettings.coins -= GeneralSettings.coinsForHint;
+					PlayerPrefs.SetInt("coins",GeneralSettings.coins);
+					PlayerPrefs.Save();
+
+					hints.lostCoinsAnimator.Play (hints.lostCoinsState, -1, 0f); // play Lost coin Animation
+				}
 			}
 			
 			else //if coins is not enough
@@ -817,7 +821,7 @@ public class GameControllerLevelOne : MonoBehaviour
 	/// <summary>
 	/// Shows the hint on the first child of HiddenObjects whose collider is enabled, meaning an
 	/// item that is currently on the list. Nothing is shown and hintOn stays false if the pool is
-	/// empty or no collider is enabled, but the coins have already been spent.
+	/// empty or no collider is enabled, and then Hint takes no coins.
 	/// </summary>
 	private void HintTheObject()
 	{

@@ -965,14 +965,13 @@ public class GameControllerLevelSeven : MonoBehaviour
 
         GameObject temp = WrongAnswerObjectPooler.instance.GetPooledObject();
 
-        if (temp == null)
+        if (temp != null)
         {
-            return;
+            // z of 20 places the marker at the same depth as hint markers.
+            temp.transform.position = new Vector3(rayPoint.x, rayPoint.y, 20);
+            temp.transform.rotation = transform.rotation;
+            temp.SetActive(true);
         }
-        // z of 20 places the marker at the same depth as hint markers.
-        temp.transform.position = new Vector3(rayPoint.x, rayPoint.y, 20);
-        temp.transform.rotation = transform.rotation;
-        temp.SetActive(true);
 
         SoundManager.Instance.SoundWrongPlay();
         ResetCombo();
@@ -1040,7 +1039,7 @@ public class GameControllerLevelSeven : MonoBehaviour
 
     /// <summary>
     /// With a hint already showing this only resets the combo. Otherwise coins are taken and saved
-    /// before the hint appears. If coins are short the coins video menu opens. Using a hint always
+    /// once the hint appears. If coins are short the coins video menu opens. Using a hint always
     /// costs the combo.
     /// </summary>
     public void Hint()
@@ -1049,13 +1048,17 @@ public class GameControllerLevelSeven : MonoBehaviour
         {
             if (GeneralSettings.coins >= GeneralSettings.coinsForHint)
             {
-                GeneralSettings.coins -= GeneralSettings.coinsForHint;
-                PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-                PlayerPrefs.Save();
-
-                hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
-
                 HintTheObject();
+
+                // Only a hint that shows is paid for.
+                if (hints.hintOn)
+                {
+                    GeneralSettings.coins -= GeneralSettings.coinsForHint;
+                    PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+                    PlayerPrefs.Save();
+
+                    hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
+                }
             }
             else
             {

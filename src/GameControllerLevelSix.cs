@@ -918,14 +918,16 @@ public class GameControllerLevelSix : MonoBehaviour
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         Vector3 mousePos = ray.origin;
         GameObject wrong1 = WrongAnswerObjectPooler.instance.GetPooledObject();
-        // If the pool has nothing free, the method returns here and the sound, the combo reset and
-        // the hint reset are all skipped.
-        if (wrong1 == null) return;
-        // A z of 20 puts the marker at a fixed depth in front of the camera, whatever the ray
-        // origin's depth is.
-        wrong1.transform.position = new Vector3(mousePos.x, mousePos.y, 20.00f);
-        wrong1.transform.rotation = transform.rotation;
-        wrong1.SetActive(true);
+        // If the pool has nothing free, no marker shows; the sound, the combo reset and the hint
+        // reset still follow.
+        if (wrong1 != null)
+        {
+            // A z of 20 puts the marker at a fixed depth in front of the camera, whatever the ray
+            // origin's depth is.
+            wrong1.transform.position = new Vector3(mousePos.x, mousePos.y, 20.00f);
+            wrong1.transform.rotation = transform.rotation;
+            wrong1.SetActive(true);
+        }
         SoundManager.Instance.SoundWrongPlay();
         ResetCombo();
         DisableHint();
@@ -984,7 +986,7 @@ public class GameControllerLevelSix : MonoBehaviour
     }
 
     /// <summary>
-    /// The coins are taken and saved before the hint is shown. Not having enough coins opens the
+    /// The coins are taken and saved once the hint is shown. Not having enough coins opens the
     /// video-for-coins menu. The combo resets in both cases.
     /// </summary>
     public void Hint() {
@@ -992,13 +994,17 @@ public class GameControllerLevelSix : MonoBehaviour
         {
             if (GeneralSettings.coins >= GeneralSettings.coinsForHint)
             {
-                GeneralSettings.coins -= GeneralSettings.coinsForHint;
-                PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+                HintTheObject();
+                // Only a hint that shows is paid for.
+                if (hints.hintOn)
+                {
+                    GeneralSettings.coins -= GeneralSettings.coinsForHint;
+                    PlayerPrefs.SetInt("coins", GeneralSettings.coins);
 
         
-                PlayerPrefs.Save();
-                hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
-                HintTheObject();
+                    PlayerPrefs.Save();
+                    hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
+                }
             }
             else
             {
@@ -1025,8 +1031,7 @@ public class GameControllerLevelSix : MonoBehaviour
                 if (parentHiddenObjects.transform.GetChild(i).collider2D.enabled == true)
                 {
                     GameObject hintObj = HintObjectPooler.instance.GetPooledObject();
-                    // An empty pool returns before hintOn is set, but the coins were already taken
-                    // in Hint.
+                    // An empty pool returns before hintOn is set, so Hint takes no coins.
                     if (hintObj == null) return;
                     hints.hintOn = true;
 

@@ -833,14 +833,15 @@ public class GameControllerLevelTen : MonoBehaviour
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         Vector3 rayOrigin = ray.origin;
         GameObject wrongAnswerObj = WrongAnswerObjectPooler.instance.GetPooledObject();
-        // With the pool empty, the marker, sound, combo reset and hint removal are all skipped,
-        // but the miss has already been counted.
-        if (wrongAnswerObj == null) return;
-        // Z is set to 20 to place the marker at a fixed depth in front of the camera; the hint
-        // marker uses the same depth.
-        wrongAnswerObj.transform.position = new Vector3(rayOrigin.x, rayOrigin.y, 20f);
-        wrongAnswerObj.transform.rotation = transform.rotation;
-        wrongAnswerObj.SetActive(true);
+        // With the pool empty, only the marker is skipped; the miss is counted and punished.
+        if (wrongAnswerObj != null)
+        {
+            // Z is set to 20 to place the marker at a fixed depth in front of the camera; the hint
+            // marker uses the same depth.
+            wrongAnswerObj.transform.position = new Vector3(rayOrigin.x, rayOrigin.y, 20f);
+            wrongAnswerObj.transform.rotation = transform.rotation;
+            wrongAnswerObj.SetActive(true);
+        }
 
         SoundManager.Instance.SoundWrongPlay();
 
@@ -919,11 +920,15 @@ public class GameControllerLevelTen : MonoBehaviour
         {
             if (GeneralSettings.coins >= GeneralSettings.coinsForHint)
             {
-                GeneralSettings.coins = GeneralSettings.coins - GeneralSettings.coinsForHint;
-                PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-                PlayerPrefs.Save();
-                hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
                 HintTheObject();                                    
+                // Only a hint that shows is paid for.
+                if (hints.hintOn)
+                {
+                    GeneralSettings.coins = GeneralSettings.coins - GeneralSettings.coinsForHint;
+                    PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+                    PlayerPrefs.Save();
+                    hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
+                }
             }
             else
             {
@@ -939,8 +944,8 @@ public class GameControllerLevelTen : MonoBehaviour
 
     /// <summary>
     /// Marks the first child of "HiddenObjects" whose collider is enabled, which is the object
-    /// currently waiting to be found. If the hint pool is empty, the coins are already spent and no
-    /// hint appears.
+    /// currently waiting to be found. If the hint pool is empty, no hint appears and no coins are
+    /// spent.
     /// </summary>
     private void HintTheObject()
     {

@@ -734,14 +734,13 @@ public class GameControllerLevelThree : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		Vector3 pos = ray.origin;
 		GameObject wrongItem = WrongAnswerObjectPooler.instance.GetPooledObject ();
-		// If the pool is exhausted, the miss is still counted, but the marker, sound, combo reset
-		// and hint cancel are skipped.
-		if (wrongItem == null) {
-			return;
+		// If the pool is exhausted, only the marker is skipped; the sound, combo reset and hint
+		// cancel still follow.
+		if (wrongItem != null) {
+			wrongItem.transform.position = new Vector3 (pos.x, pos.y, 20f);
+			wrongItem.transform.rotation = transform.rotation;
+			wrongItem.SetActive (true);
 		}
-		wrongItem.transform.position = new Vector3 (pos.x, pos.y, 20f);
-		wrongItem.transform.rotation = transform.rotation;
-		wrongItem.SetActive (true);
 
 		SoundManager.Instance.SoundWrongPlay ();
 
@@ -800,13 +799,15 @@ public class GameControllerLevelThree : MonoBehaviour
 		// A second tap while a hint is showing spends nothing, but it still resets the combo.
 		if (!hints.hintOn) {
 			if (GeneralSettings.coins >= GeneralSettings.coinsForHint) {
-				// Coins are deducted and saved before the hint is placed. If no enabled collider
-				// or pooled marker is found, the coins are still spent.
-				GeneralSettings.coins -= GeneralSettings.coinsForHint;
-				PlayerPrefs.SetInt ("coins", GeneralSettings.coins);
-				PlayerPrefs.Save ();
-				hints.lostCoinsAnimator.Play (hints.lostCoinsState, -1, 0f);
 				HintTheObject ();
+				// Coins are deducted and saved once the hint is placed. If no enabled collider or
+				// pooled marker is found, nothing is spent.
+				if (hints.hintOn) {
+					GeneralSettings.coins -= GeneralSettings.coinsForHint;
+					PlayerPrefs.SetInt ("coins", GeneralSettings.coins);
+					PlayerPrefs.Save ();
+					hints.lostCoinsAnimator.Play (hints.lostCoinsState, -1, 0f);
+				}
 			} else {
 				Debug.LogWarning ("coins<: ");
 				BuyCoins ();

@@ -790,16 +790,14 @@ using UnityEngine.UI;
         Vector3 position = ray.origin;
 
         GameObject wrongAnswerSprite = WrongAnswerObjectPooler.instance.GetPooledObject();
-        // With no free pooled sprite the method returns early, so the wrong sound, combo reset and
-        // hint reset are skipped for this tap.
-        if (wrongAnswerSprite == null) {
-            return;
+        // With no free pooled sprite no marker shows; the wrong sound, combo reset and hint reset
+        // still follow.
+        if (wrongAnswerSprite != null) {
+            // Only x and y come from the tap; z is fixed at 20 so the marker is drawn at a set depth.
+            wrongAnswerSprite.transform.position = new Vector3(position.x, position.y, 20);
+            wrongAnswerSprite.transform.rotation = transform.rotation;
+            wrongAnswerSprite.SetActive(true);
         }
-
-        // Only x and y come from the tap; z is fixed at 20 so the marker is drawn at a set depth.
-        wrongAnswerSprite.transform.position = new Vector3(position.x, position.y, 20);
-        wrongAnswerSprite.transform.rotation = transform.rotation;
-        wrongAnswerSprite.SetActive(true);
         SoundManager.Instance.SoundWrongPlay();
         ResetCombo();
         DisableHint();
@@ -857,12 +855,15 @@ using UnityEngine.UI;
     public void Hint() {
         if (!hints.hintOn) {
             if (GeneralSettings.coins >= GeneralSettings.coinsForHint) {
-                GeneralSettings.coins -= GeneralSettings.coinsForHint;
-                PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-                PlayerPrefs.Save();
-
-                hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
                 HintTheObject();
+                // Only a hint that shows is paid for.
+                if (hints.hintOn) {
+                    GeneralSettings.coins -= GeneralSettings.coinsForHint;
+                    PlayerPrefs.SetInt("coins", GeneralSettings.coins);
+                    PlayerPrefs.Save();
+
+                    hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
+                }
             } else {
                 Debug.LogWarning("coins<: ");
                 BuyCoins();
@@ -882,8 +883,7 @@ using UnityEngine.UI;
             for (int i = 0; i < childCount; i++) {
                 if (hiddenObjects.transform.GetChild(i).collider2D.enabled) {
                     GameObject firstObjectFound = HintObjectPooler.instance.GetPooledObject();
-                    // With no free pooled marker, hintOn stays false and the coins already taken
-                    // are not returned.
+                    // With no free pooled marker, hintOn stays false and Hint takes no coins.
                     if (firstObjectFound == null) {
                         return;
                     }

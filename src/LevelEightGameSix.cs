@@ -282,7 +282,7 @@ public class LevelEightGameSix : MonoBehaviour
             //If we collect more than two object at some time 
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
         }
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 
         // When more than one combo flag is set, the first one checked wins, so X2 takes priority

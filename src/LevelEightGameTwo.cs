@@ -217,7 +217,7 @@ public class LevelEightGameTwo : MonoBehaviour
             //If we collect more than two object at some time 
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
         }
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 
         // Combo flags are checked from lowest to highest, and X1 is shown when none is set.

@@ -190,7 +190,7 @@ public class LevelFiveGameFive : MonoBehaviour
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
         }
 
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 
         if (gameController.combos.combo2x == true)

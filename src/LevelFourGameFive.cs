@@ -162,7 +162,7 @@ public class LevelFourGameFive : MonoBehaviour
 		// again.
 		if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 		
 		// The first set combo flag decides the label, and X1 is the default.

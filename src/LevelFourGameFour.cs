@@ -157,7 +157,7 @@ public class LevelFourGameFour : MonoBehaviour
 		// The bingo state is restarted from time 0 if it is still playing.
 		if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 		
 		// The first true flag sets the label, and X1 is the fallback.

@@ -151,7 +151,7 @@ public class LevelFourGameOne : MonoBehaviour
 		// The bingo state is restarted from 0 if it is already running.
 		if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 
 		// The first true flag picks the label, and X1 is the default.

@@ -185,8 +185,8 @@ public class LevelFourGameThree : MonoBehaviour {
         	gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
     	}
 
-    	//Always play the animation
-    	gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+    	//Otherwise start the animation
+    	else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 	
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 	

@@ -243,7 +243,7 @@ public class LevelFourTimeAttack : MonoBehaviour
             gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash, -1, 0f);
         }
 
-        gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
+        else gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
         gameControllerTA.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 
         // The checks run from lowest to highest, so if several combo flags were true at once the

@@ -166,7 +166,7 @@ public class LevelOneGameFive : MonoBehaviour {
 		{
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 		
 		// Only the first set flag is shown, so if several are true the lowest multiplier wins;

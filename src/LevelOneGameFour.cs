@@ -154,7 +154,7 @@ public class LevelOneGameFour : MonoBehaviour {
 		{
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 		
 		// The first true flag sets the label; with no flag set the label reads X1.

@@ -144,7 +144,7 @@ public class LevelOneGameOne : MonoBehaviour {
 		{
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 		
 		if(gameController.combos.combo2x){

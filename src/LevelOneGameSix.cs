@@ -268,7 +268,7 @@ public class LevelOneGameSix : MonoBehaviour
 		if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash , -1, 0f);
 		
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 		
 		//for the bingo text

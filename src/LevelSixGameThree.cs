@@ -176,7 +176,7 @@ public class LevelSixGameThree : MonoBehaviour
         }
 
         //PLAY THE ANIMATION
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 

@@ -203,7 +203,7 @@ public class LevelTenGameFive : MonoBehaviour
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
 		
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find (result).transform.position;
 		
 		// The multiplier flags are checked from lowest to highest, and the first true flag decides

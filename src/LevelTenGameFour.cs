@@ -179,7 +179,7 @@ public class LevelTenGameFour : MonoBehaviour
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
 		
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find (result).transform.position;
 		
 		// The lowest active multiplier flag sets the label; X1 when none is set.

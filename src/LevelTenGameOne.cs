@@ -170,7 +170,7 @@ public class LevelTenGameOne : MonoBehaviour
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
 		
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find (result).transform.position;
 		
 		// The first set flag, lowest first, picks the label; X1 otherwise.

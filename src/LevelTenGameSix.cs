@@ -220,7 +220,7 @@ public class LevelTenGameSix : MonoBehaviour
 			gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
 		}
 		
-		gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+		else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
 		gameController.bingos.bingo.transform.position = GameObject.Find (result).transform.position;
 		
 		// The lowest true multiplier flag picks the label; X1 when none is set.

@@ -177,7 +177,7 @@ public class LevelTenGameThree : MonoBehaviour
         stateInfo = gameController.bingos.bingoAnimator.GetCurrentAnimatorStateInfo(0);
         if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
         // Only the first true combo flag sets the label; with none set the one-times label shows.
         if (gameController.combos.combo2x)

@@ -152,7 +152,7 @@ public class LevelTenGameTwo : MonoBehaviour
         stateInfo = gameController.bingos.bingoAnimator.GetCurrentAnimatorStateInfo(0);
         if (stateInfo.nameHash == gameController.bingos.bingoStateHash)
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
         // The first set combo flag picks the label; none set shows the one-times label.
         if (gameController.combos.combo2x)

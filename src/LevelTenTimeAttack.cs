@@ -180,7 +180,7 @@ public class LevelTenTimeAttack : MonoBehaviour
         stateInfo = gameControllerTA.bingos.bingoAnimator.GetCurrentAnimatorStateInfo(0);
         if (stateInfo.nameHash == gameControllerTA.bingos.bingoStateHash)
             gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash, -1, 0f);
-        gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
+        else gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
         gameControllerTA.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
         if (gameControllerTA.combos.combo2x)
             gameControllerTA.bingos.bingoMultiplierText.text = GeneralSettings.COMBO_TWO_POSTFIX;

@@ -168,7 +168,7 @@ public class LevelThreeGameFour : MonoBehaviour
         {
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
         }
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
         // The first set flag wins; X1 shows when no flag is set.
         if (gameController.combos.combo2x)

@@ -206,7 +206,7 @@ public class LevelThreeTimeAttack : MonoBehaviour
 		stateInfo = gameControllerTA.bingos.bingoAnimator.GetCurrentAnimatorStateInfo(0);
 		if (stateInfo.nameHash == gameControllerTA.bingos.bingoStateHash)
 			gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash, -1, 0f);
-		gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
+		else gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
 		gameControllerTA.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
 
 		// The first true flag wins, checked from 2x to 6x; if none is set, the label shows X1.

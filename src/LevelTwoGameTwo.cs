@@ -181,7 +181,7 @@ public class LevelTwoGameTwo : MonoBehaviour
         {
             gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash, -1, 0f);
         }
-        gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
+        else gameController.bingos.bingoAnimator.Play(gameController.bingos.bingoStateHash);
         gameController.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
         // The first true flag wins, so if several are set the lowest multiplier shows; none set
         // shows X1.

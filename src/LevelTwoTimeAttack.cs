@@ -200,7 +200,7 @@ public class LevelTwoTimeAttack : MonoBehaviour
         {
             gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash, -1, 0f);
         }
-        gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
+        else gameControllerTA.bingos.bingoAnimator.Play(gameControllerTA.bingos.bingoStateHash);
         gameControllerTA.bingos.bingo.transform.position = GameObject.Find(result).transform.position;
         // The first set flag wins; X1 shows when no combo flag is set.
         if (gameControllerTA.combos.combo2x)
