@@ -112,10 +112,11 @@ public class RestOfPlayTests
 		Assert.Equal(30000, scene.Score());
 
 		// A tap where nothing is, off the picture, is neither a find nor a miss, in every round.
+		string prefs = RulesTests.NewPrefsFile();
 		foreach (string level in levels)
 			for (int round = 1; round <= (level == "One" ? 6 : 7); round++)
 			{
-				scene = PlayTests.Launch(level, round == 7, RulesTests.NewPrefsFile(), "level" + level + "GameNumber=" + Math.Min(round, 6));
+				scene = PlayTests.Launch(level, round == 7, prefs, "level" + level + "GameNumber=" + Math.Min(round, 6));
 				Engine.Tap(new Vector2(1000, 1000));
 				Engine.Frame(LevelScene.FrameTime);
 				Assert.Contains("score 0 |", scene.State());
@@ -166,8 +167,9 @@ public class RestOfPlayTests
 		}
 
 		// An offer answered at once leaves one clock running, in every level.
+		string prefs = RulesTests.NewPrefsFile();
 		for (int i = 0; i < levels.Length; i++)
-			AssertOneClockAfterQuickAnswer(PlayTests.Launch(levels[i], false, RulesTests.NewPrefsFile(), "coins=10"),
+			AssertOneClockAfterQuickAnswer(PlayTests.Launch(levels[i], false, prefs, "coins=10"),
 				"hint", new[] { "yes", "no", "back" }[i % 3]);
 	}
 
@@ -200,8 +202,9 @@ public class RestOfPlayTests
 		}
 
 		// A pause ended at once leaves one clock running, in every level.
+		string prefs = RulesTests.NewPrefsFile();
 		for (int i = 0; i < levels.Length; i++)
-			AssertOneClockAfterQuickAnswer(PlayTests.Launch(levels[i], false, RulesTests.NewPrefsFile()),
+			AssertOneClockAfterQuickAnswer(PlayTests.Launch(levels[i], false, prefs),
 				"pause", i % 2 == 0 ? "resume" : "back");
 	}
 
