@@ -31,7 +31,7 @@ public class LevelEightGameSix : MonoBehaviour
 
         // Each find adds this many points through AddScore; any combo multiplier is applied there,
         // not here.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         //Assign words that will be shown if bingo occur
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.butterfly;
@@ -134,7 +134,7 @@ public class LevelEightGameSix : MonoBehaviour
             gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 // EnableCollider is called once per visible item slot, four times in all.
                 gameController.EnableCollider();

@@ -26,7 +26,7 @@ public class LevelEightGameThree : MonoBehaviour
         key = value = string.Empty;
 
         // Each find adds this many points through AddScore.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         //Assign words that will be shown if bingo occur
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.clock;
@@ -82,7 +82,7 @@ public class LevelEightGameThree : MonoBehaviour
             gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 // EnableCollider is called once for each of the four item slots.
                 gameController.EnableCollider();

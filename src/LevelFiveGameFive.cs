@@ -20,7 +20,7 @@ public class LevelFiveGameFive : MonoBehaviour
     {
         key = value = string.Empty;
         // Flat base score for each found object; any combo scaling is left to AddScore.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // Slot order must match the inspector array, which needs at least 12 entries.
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.goldenFrame;
@@ -70,7 +70,7 @@ public class LevelFiveGameFive : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
             // One collider is enabled for each of the four shown items.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

@@ -19,7 +19,7 @@ public class LevelFiveGameFour : MonoBehaviour
     void Start()
     {
         key = value = string.Empty;
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // Slot order must match the inspector array, which needs at least 10 entries.
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.pitcher;
@@ -65,7 +65,7 @@ public class LevelFiveGameFour : MonoBehaviour
             gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

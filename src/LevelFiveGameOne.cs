@@ -19,7 +19,7 @@ public class LevelFiveGameOne : MonoBehaviour
     void Start()
     {
         key = value = string.Empty;
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // With exactly four objects the shuffle only changes the order in the list; the inspector
         // array needs all four entries.
@@ -59,7 +59,7 @@ public class LevelFiveGameOne : MonoBehaviour
             gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

@@ -19,7 +19,7 @@ public class LevelFourGameFour : MonoBehaviour
 	void Start()
 	{
 		key = value = string.Empty;
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.whiteRoses;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.anchor;
 		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.target;
@@ -61,7 +61,7 @@ public class LevelFourGameFour : MonoBehaviour
 			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 				gameController.EnableCollider();
 		}
 	}

@@ -20,7 +20,7 @@ public class LevelFourGameOne : MonoBehaviour
 	void Start()
 	{				
 		key = value = string.Empty;
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.angels;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.firelock;
 		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.car;
@@ -58,7 +58,7 @@ public class LevelFourGameOne : MonoBehaviour
 			// here.
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 				gameController.EnableCollider();
 		}
 	}

@@ -23,7 +23,7 @@ public class LevelFourGameSix : MonoBehaviour {
 		key = value = string.Empty;
 		// Each correct tap adds this to the score through gameController.AddScore. Any combo
 		// effect on it is applied there, not here.
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		
 		// The translated word must be set on each object before StartGame copies it into the
 		// dictionary. The Inspector order of hiddenObjectsInThisGame must match these labels, and
@@ -124,7 +124,7 @@ public class LevelFourGameSix : MonoBehaviour {
 			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
-			for (int i = 0; i < 4; i++ ) {
+			for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++ ) {
 				
 				// Called four times, once for each visible slot.
 				gameController.EnableCollider();

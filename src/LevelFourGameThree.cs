@@ -21,7 +21,7 @@ public class LevelFourGameThree : MonoBehaviour {
 	
 	void Start(){
 		key = value = string.Empty;
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		
 		// The Inspector order must match these labels. This round needs exactly 8 objects, because
 		// Win waits for 8.
@@ -70,7 +70,7 @@ public class LevelFourGameThree : MonoBehaviour {
 			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
-			for (int i = 0; i < 4; i++ ) {
+			for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++ ) {
 				
 				// Called once for each of the four visible slots.
 				gameController.EnableCollider();

@@ -21,7 +21,7 @@ public class LevelFourGameTwo : MonoBehaviour {
 	
 	void Start(){
 		key = value = string.Empty;
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		
 		// The array must hold exactly these 6 objects in this order, because Win waits for 6.
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.clock;
@@ -65,7 +65,7 @@ public class LevelFourGameTwo : MonoBehaviour {
 			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
-			for (int i = 0; i < 4; i++ ) {
+			for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++ ) {
 				
 				// Called once for each of the four visible slots.
 				gameController.EnableCollider();

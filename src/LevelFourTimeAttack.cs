@@ -21,7 +21,7 @@ public class LevelFourTimeAttack : MonoBehaviour
         key = value = string.Empty;
         // Flat base score for each found object; any combo scaling is left to AddScore on the
         // controller.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         //assign words
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.whiteRoses;
@@ -99,7 +99,7 @@ public class LevelFourTimeAttack : MonoBehaviour
             gameControllerTA.items.item4text.text = gameControllerTA.hiddenObjectsDictionary[keys[3]];
 
             // EnableCollider is called once per visible slot, four times in all.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameControllerTA.EnableCollider();
             }

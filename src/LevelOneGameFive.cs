@@ -19,7 +19,7 @@ public class LevelOneGameFive : MonoBehaviour {
 	void Start(){
 		key = value = string.Empty;
 
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.angel;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.whiteUmbrella;
@@ -65,7 +65,7 @@ public class LevelOneGameFive : MonoBehaviour {
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
 			// EnableCollider is called once for each of the four visible list slots.
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				gameController.EnableCollider();
 			}

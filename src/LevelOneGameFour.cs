@@ -19,7 +19,7 @@ public class LevelOneGameFour : MonoBehaviour {
 	void Start(){
 		key = value = string.Empty;
 
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.crown;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.poison;
@@ -60,7 +60,7 @@ public class LevelOneGameFour : MonoBehaviour {
 			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				gameController.EnableCollider();
 			}

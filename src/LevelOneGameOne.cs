@@ -20,7 +20,7 @@ public class LevelOneGameOne : MonoBehaviour {
 	void Start(){
 		key = value = string.Empty;
 
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.tank;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.totem;
 		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.photoCamera;
@@ -52,7 +52,7 @@ public class LevelOneGameOne : MonoBehaviour {
 			gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				gameController.EnableCollider();
 			}

@@ -34,7 +34,7 @@ public class LevelOneGameSix : MonoBehaviour
 		key = value = string.Empty;
 		// Each find adds this many points through AddScore. Any combo weighting happens inside the
 		// controller.
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord	= LanguageManager.angel;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord	= LanguageManager.whiteUmbrella;
@@ -129,7 +129,7 @@ public class LevelOneGameSix : MonoBehaviour
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
 			// There is one call for each of the four menu slots shown above.
-			for (int i = 0 ; i < 4 ; i++)
+			for (int i = 0 ; i < GeneralSettings.NUMBER_OF_ITEMS ; i++)
 				gameController.EnableCollider();
 
 		}

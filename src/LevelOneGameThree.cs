@@ -30,7 +30,7 @@ public class LevelOneGameThree : MonoBehaviour
 	void Start() 
 	{
 		key = value = string.Empty;
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord	= LanguageManager.crown;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord	= LanguageManager.securityCamera;
@@ -79,7 +79,7 @@ public class LevelOneGameThree : MonoBehaviour
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
 			// There is one call for each of the four menu slots.
-			for (int i = 0 ; i < 4 ; i++)
+			for (int i = 0 ; i < GeneralSettings.NUMBER_OF_ITEMS ; i++)
 				gameController.EnableCollider();
 		}
 	}

@@ -21,7 +21,7 @@ public class LevelSixGameSix : MonoBehaviour
         key = value = string.Empty;
         // Each correct tap adds this many points before any combo handling in AddScore; twelve
         // finds give 12 × 10000 = 120000 base points.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         //START GAME DELAYS SO TEXTS --- keys & values are assigned then
 

@@ -19,7 +19,7 @@ public class LevelSixGameThree : MonoBehaviour
     {
         key = value = string.Empty;
         // Eight finds give 8 × 10000 = 80000 base points before combo handling.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         //START GAME DELAYS SO TEXTS --- keys & values are assigned then
 

@@ -19,7 +19,7 @@ public class LevelSixGameTwo : MonoBehaviour
     {
         key = value = string.Empty;
         // Six finds give 6 × 10000 = 60000 base points before combo handling.
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         //START GAME DELAYS SO TEXTS --- keys & values are assigned then
 

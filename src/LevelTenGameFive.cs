@@ -20,7 +20,7 @@ public class LevelTenGameFive : MonoBehaviour
 	void Start()
 	{
 		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		// Each index must match the object placed in the scene at that slot, or the list will name
 		// the wrong item.
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.apple;
@@ -77,7 +77,7 @@ public class LevelTenGameFive : MonoBehaviour
 			
 			// Each EnableCollider call turns on one object; four calls match the four listed
 			// slots.
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				gameController.EnableCollider();
 			}

@@ -18,7 +18,7 @@ public class LevelTenGameFour : MonoBehaviour
 	
 	void Start()
 	{		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		// The order must match the scene's array slots, or labels attach to the wrong objects.
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.bat;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.pliers;
@@ -66,7 +66,7 @@ public class LevelTenGameFour : MonoBehaviour
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
 			// Four EnableCollider calls make the four listed objects tappable.
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				Debug.Log ("Enable colliders.");
 				gameController.EnableCollider();

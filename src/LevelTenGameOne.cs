@@ -20,7 +20,7 @@ public class LevelTenGameOne : MonoBehaviour
 	{
 		// Blanks key and value so they hold strings before the first find.
 		key = value = string.Empty;		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		// With four objects every one of them is listed at once.
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.radio;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.butterfly;
@@ -61,7 +61,7 @@ public class LevelTenGameOne : MonoBehaviour
 			gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 			
 			// Four EnableCollider calls make all four objects tappable.
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				gameController.EnableCollider();
 			}

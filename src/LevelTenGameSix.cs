@@ -20,7 +20,7 @@ public class LevelTenGameSix : MonoBehaviour
 	
 	void Start()
 	{		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		// Slots 0 to 31 must match the scene array, which needs all 32 entries or this throws.
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.apple;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.eagle;
@@ -107,7 +107,7 @@ public class LevelTenGameSix : MonoBehaviour
 			
 			// Four EnableCollider calls make the four listed objects tappable; the other objects
 			// stay disabled.
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 			{
 				gameController.EnableCollider();
 			}

@@ -66,7 +66,7 @@ public class LevelTenGameThree : MonoBehaviour
 
             // EnableCollider is called four times, once per listed slot, so only the listed
             // objects can be tapped.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
                 gameController.EnableCollider();
         }
     }

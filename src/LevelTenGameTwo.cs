@@ -54,7 +54,7 @@ public class LevelTenGameTwo : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
             // Four EnableCollider calls, one per visible slot.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
                 gameController.EnableCollider();
         }
     }

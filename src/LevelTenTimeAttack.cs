@@ -81,7 +81,7 @@ public class LevelTenTimeAttack : MonoBehaviour
             gameControllerTA.items.item3text.text = gameControllerTA.hiddenObjectsDictionary[keys[2]];
             gameControllerTA.items.item4text.text = gameControllerTA.hiddenObjectsDictionary[keys[3]];
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
                 gameControllerTA.EnableCollider();
         }
     }

@@ -20,7 +20,7 @@ public class LevelThreeGameFive : MonoBehaviour
     void Start()
     {
         key = value = string.Empty;
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
         // Slots 0 to 11 must match the inspector order; the array needs at least twelve entries.
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.coconut;
         hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.horse;
@@ -64,7 +64,7 @@ public class LevelThreeGameFive : MonoBehaviour
             gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
             // Four calls, one per listed slot, after every collider was turned off above.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

@@ -27,7 +27,7 @@ public class LevelThreeGameOne : MonoBehaviour
         // Cleared so nothing stale is held before the first successful tap fills them.
         key = value = string.Empty;
 
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // Array order fixes which localized word each object gets, so reordering the scene array
         // changes the labels.
@@ -75,7 +75,7 @@ public class LevelThreeGameOne : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
             // EnableCollider is called once per listed slot, four times in all.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

@@ -27,7 +27,7 @@ public class LevelThreeGameSix : MonoBehaviour
     {
         key = value = string.Empty;
 		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // Array order sets each object's localized word; the array must hold at least 32 entries
         // or this throws.
@@ -117,7 +117,7 @@ public class LevelThreeGameSix : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
             // EnableCollider is called four times, once for each visible slot.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

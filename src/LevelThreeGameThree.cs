@@ -26,7 +26,7 @@ public class LevelThreeGameThree : MonoBehaviour
     {
         key = value = string.Empty;
 		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // The array index fixes each object's word; needs eight entries.
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.dog;
@@ -73,7 +73,7 @@ public class LevelThreeGameThree : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
             // Four EnableCollider calls, one per visible slot.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

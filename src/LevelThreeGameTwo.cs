@@ -25,7 +25,7 @@ public class LevelThreeGameTwo : MonoBehaviour
     {
         key = value = string.Empty;
 		
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // Index order picks each word; needs six entries.
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.dog;
@@ -70,7 +70,7 @@ public class LevelThreeGameTwo : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
             // EnableCollider is called once for each of the four slots.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

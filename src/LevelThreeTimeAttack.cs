@@ -20,7 +20,7 @@ public class LevelThreeTimeAttack : MonoBehaviour
 	void Start()
 	{
 		key = value = string.Empty;
-		pointsPerObject = 10000;
+		pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 		hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.horse;
 		hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.eagle;
 		hiddenObjectsInThisGame[2].GetComponent<HiddenObject>().translatedWord = LanguageManager.securityCamera;
@@ -94,7 +94,7 @@ public class LevelThreeTimeAttack : MonoBehaviour
 			gameControllerTA.items.item4text.text = gameControllerTA.hiddenObjectsDictionary[keys[3]];
 
 			// EnableCollider is called once for each of the four item slots on the list.
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
 				gameControllerTA.EnableCollider();
 		}
 	}

@@ -60,8 +60,7 @@ public class LevelTwoGameFive : MonoBehaviour
             gameController.items.item3text.text = gameController.hiddenObjectsDictionary[keys[2]];
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
 
-            // Enables one collider per list slot, NUMBER_OF_ITEMS times, where the level-ten games
-            // use a literal 4.
+            // Enables one collider per list slot.
             for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
                 gameController.EnableCollider();
         }

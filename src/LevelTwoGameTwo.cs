@@ -21,7 +21,7 @@ public class LevelTwoGameTwo : MonoBehaviour
     void Start()
     {
         key = value = string.Empty;
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
         // Slots 0 to 5 must match the inspector order of hiddenObjectsInThisGame, or an object
         // shows another object's word; the array needs at least six entries.
         hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.anchor;
@@ -64,7 +64,7 @@ public class LevelTwoGameTwo : MonoBehaviour
             gameController.items.item4text.text = gameController.hiddenObjectsDictionary[keys[3]];
             // Each call to EnableCollider is made once per listed slot, four in all, after every
             // collider was turned off above.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameController.EnableCollider();
             }

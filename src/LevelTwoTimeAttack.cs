@@ -21,7 +21,7 @@ public class LevelTwoTimeAttack : MonoBehaviour
     void Start()
     {
         key = value = string.Empty;
-        pointsPerObject = 10000;
+        pointsPerObject = GeneralSettings.POINTS_PER_OBJECT;
 
         // Slots 0 to 31 must match the inspector order; the array needs at least 32 entries or
         // this throws.
@@ -87,7 +87,7 @@ public class LevelTwoTimeAttack : MonoBehaviour
             gameControllerTA.items.item3text.text = gameControllerTA.hiddenObjectsDictionary[keys[2]];
             gameControllerTA.items.item4text.text = gameControllerTA.hiddenObjectsDictionary[keys[3]];
             // Four calls, one per listed slot, after every collider was turned off above.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < GeneralSettings.NUMBER_OF_ITEMS; i++)
             {
                 gameControllerTA.EnableCollider();
             }
