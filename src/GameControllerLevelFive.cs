@@ -114,9 +114,9 @@ public class GameControllerLevelFive : MonoBehaviour
 		menuManager.DisableObject(menus.videoForCoinsMenu);
 	
 		//show level
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
-			switch (GeneralSettings.gameNumberInLevel[7])
+			switch (GeneralSettings.gameNumberInLevel[(int)Level.LevelFive])
 			{
 			case (1):
 				if (!games.game1.activeSelf)
@@ -232,7 +232,7 @@ public class GameControllerLevelFive : MonoBehaviour
 		seconds = 0;
 		minutes = 0;
 
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
 			StartCoroutine(Playtimer());
 		}
@@ -396,9 +396,9 @@ public class GameControllerLevelFive : MonoBehaviour
 			animationState = animator.GetCurrentAnimatorStateInfo(0);
 		} while (animationState.normalizedTime < 1.0f);
 
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
-			switch (GeneralSettings.gameNumberInLevel[7])
+			switch (GeneralSettings.gameNumberInLevel[(int)Level.LevelFive])
 			{
 			case (1):
 				games.game1.SetActive(false);
@@ -474,9 +474,9 @@ public class GameControllerLevelFive : MonoBehaviour
 		// inactive. Only then do the flags flip and the timer restart.
 		StartCoroutine(WaitForPauseMenuToClose());
 
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
-			switch (GeneralSettings.gameNumberInLevel[7])
+			switch (GeneralSettings.gameNumberInLevel[(int)Level.LevelFive])
 			{
 			case (1):
 				if (!games.game1.activeSelf)
@@ -555,7 +555,7 @@ public class GameControllerLevelFive : MonoBehaviour
 
 		// A new timer coroutine is needed because the earlier one exited when startGame went
 		// false.
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
 			StartCoroutine(Playtimer());
 		}
@@ -1083,9 +1083,9 @@ public class GameControllerLevelFive : MonoBehaviour
 			Variables.pauseOn = true;
 			StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 			
-			if (GeneralSettings.currentLevel==7)
+			if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 			{
-				switch (GeneralSettings.gameNumberInLevel[7])
+				switch (GeneralSettings.gameNumberInLevel[(int)Level.LevelFive])
 				{
 				case (1):
 					if (games.game1.activeSelf)
@@ -1167,9 +1167,9 @@ public class GameControllerLevelFive : MonoBehaviour
 		Variables.startGame = true;
 		Variables.pauseOn = false;
 		
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
-			switch (GeneralSettings.gameNumberInLevel[7])
+			switch (GeneralSettings.gameNumberInLevel[(int)Level.LevelFive])
 			{
 			case (1):
 				if (!games.game1.activeSelf)
@@ -1244,9 +1244,9 @@ public class GameControllerLevelFive : MonoBehaviour
 		Variables.startGame = true;
 		Variables.pauseOn = false;
 		
-		if (GeneralSettings.currentLevel==7)
+		if (GeneralSettings.currentLevel==(int)Level.LevelFive)
 		{
-			switch (GeneralSettings.gameNumberInLevel[7])
+			switch (GeneralSettings.gameNumberInLevel[(int)Level.LevelFive])
 			{
 			case (1):
 				if (!games.game1.activeSelf)

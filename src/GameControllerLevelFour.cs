@@ -145,8 +145,8 @@ public class GameControllerLevelFour : MonoBehaviour {
 				}
 				break;
 			}
-		} else if (GeneralSettings.currentLevel == 6) {
-			switch (GeneralSettings.gameNumberInLevel[6]) {
+		} else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode) {
+			switch (GeneralSettings.gameNumberInLevel[(int)Level.FourTimeAttackMode]) {
 
 			case 1:
 				if (!games.gameTA.activeSelf) {
@@ -227,7 +227,7 @@ public class GameControllerLevelFour : MonoBehaviour {
         {
             StartCoroutine(Playtimer());
         }
-        else if (GeneralSettings.currentLevel == 6)
+        else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode)
         {
             // Level 6 starts by showing 00:30 to match the 30 set for timeInt in Awake.
             timeText.text = string.Format("{0:00}:{1:00}", minutes, 30);
@@ -445,9 +445,9 @@ public class GameControllerLevelFour : MonoBehaviour {
                     break;
             }
         }
-        else if (GeneralSettings.currentLevel == 6)
+        else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode)
         {
-            switch (GeneralSettings.gameNumberInLevel[6])
+            switch (GeneralSettings.gameNumberInLevel[(int)Level.FourTimeAttackMode])
             {
                 case 1:
                     games.gameTA.SetActive(false);
@@ -532,9 +532,9 @@ public class GameControllerLevelFour : MonoBehaviour {
                     break;
             }
         }
-        else if (GeneralSettings.currentLevel == 6)
+        else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode)
         {
-            switch (GeneralSettings.gameNumberInLevel[6])
+            switch (GeneralSettings.gameNumberInLevel[(int)Level.FourTimeAttackMode])
             {
 
                 case 1:
@@ -574,7 +574,7 @@ public class GameControllerLevelFour : MonoBehaviour {
         {
             StartCoroutine(Playtimer());
         }
-        else if (GeneralSettings.currentLevel == 6)
+        else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode)
         {
             StartCoroutine(CountdownTimer());
         }
@@ -1201,8 +1201,8 @@ public class GameControllerLevelFour : MonoBehaviour {
 					}
 					break;
 				}
-			} else if (GeneralSettings.currentLevel == 6) {
-				switch (GeneralSettings.gameNumberInLevel[6]) {
+			} else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode) {
+				switch (GeneralSettings.gameNumberInLevel[(int)Level.FourTimeAttackMode]) {
 
 				case 1:
 					if (games.gameTA.activeSelf) {
@@ -1281,9 +1281,9 @@ public class GameControllerLevelFour : MonoBehaviour {
             }
             StartCoroutine(Playtimer());
         }
-        else if (GeneralSettings.currentLevel == 6)
+        else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode)
         {
-            switch (GeneralSettings.gameNumberInLevel[6])
+            switch (GeneralSettings.gameNumberInLevel[(int)Level.FourTimeAttackMode])
             {
                 case 1:
                     if (!games.gameTA.activeSelf)
@@ -1352,9 +1352,9 @@ public class GameControllerLevelFour : MonoBehaviour {
             }
             StartCoroutine(Playtimer());
         }
-        else if (GeneralSettings.currentLevel == 6)
+        else if (GeneralSettings.currentLevel == (int)Level.FourTimeAttackMode)
         {
-            switch (GeneralSettings.gameNumberInLevel[6])
+            switch (GeneralSettings.gameNumberInLevel[(int)Level.FourTimeAttackMode])
             {
                 case 1:
                     if (!games.gameTA.activeSelf)

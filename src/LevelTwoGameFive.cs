@@ -41,9 +41,7 @@ public class LevelTwoGameFive : MonoBehaviour
 
     private void StartGame()
     {
-        // StartGame checks the literal 5, while Win and FindHiddenObjects use
-        // CURRENT_GAME_LEVEL_TWO_FIVE; they must stay equal or the round starts and never ends.
-        if (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] == 5)
+        if (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE)
         {
             Variables.startGame = true;
             for (int i = 0; i < hiddenObjectsInThisGame.Length; i++)

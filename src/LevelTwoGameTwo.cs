@@ -39,7 +39,7 @@ public class LevelTwoGameTwo : MonoBehaviour
     {
         // Runs only when this is the current stage of level two; inactive stage objects still call
         // Start and reach this check.
-        if (2 == GeneralSettings.gameNumberInLevel[1])
+        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL])
         {
             Variables.startGame = true;
             for (int i = 0; i < hiddenObjectsInThisGame.Length; i++)
@@ -84,19 +84,19 @@ public class LevelTwoGameTwo : MonoBehaviour
     {
         // Finishing means six finds, one per object; the count rises once per found object because
         // its collider is turned off on the find.
-        if (2 == GeneralSettings.gameNumberInLevel[1] && 6 == gameController.numberOfHiddenObjects)
+        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] && 6 == gameController.numberOfHiddenObjects)
         {
             // Clearing startGame first stops Update from calling Win again and saving twice.
             Variables.startGame = false;
             Invoke("CallFinishLevelHolder", 1.1f);
             // Advances to the next stage and saves it, so this stage's checks fail from now on.
-            GeneralSettings.gameNumberInLevel[1]++;
+            GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]++;
             GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-            // points[1] holds the level-two total; this stage's pointsSum is added to it.
-            GeneralSettings.points[1] += gameController.pointsSum;
-            PlayerPrefs.SetInt("levelTwoGameNumber", GeneralSettings.gameNumberInLevel[1]);
+            // points[CURRENT_LEVEL] holds the level-two total; this stage's pointsSum is added to it.
+            GeneralSettings.points[GeneralSettings.CURRENT_LEVEL] += gameController.pointsSum;
+            PlayerPrefs.SetInt("levelTwoGameNumber", GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]);
             PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-            PlayerPrefs.SetInt("pointsInLevelTwo", GeneralSettings.points[1]);
+            PlayerPrefs.SetInt("pointsInLevelTwo", GeneralSettings.points[GeneralSettings.CURRENT_LEVEL]);
             PlayerPrefs.Save();
         }
     }
@@ -115,7 +115,7 @@ public class LevelTwoGameTwo : MonoBehaviour
 
     void FindHiddenObjects()
     {
-        if (2 == GeneralSettings.gameNumberInLevel[1])
+        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL])
         {
             // The raycast runs every frame, but its result counts only on the frame a single touch
             // ends.
