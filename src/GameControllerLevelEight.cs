@@ -1204,7 +1204,7 @@ public class GameControllerLevelEight : MonoBehaviour
 	//2d
 	public string RaycastFunct2D(Vector3 v){
 		
-		Vector2 vector2 = (Vector2) Camera.main.ScreenToWorldPoint (v);
+		Vector2 vector2 = Camera.main.ScreenToWorldPoint (v);
 		
 		RaycastHit2D hit = Physics2D.Raycast (vector2, Vector2.zero);
 		

@@ -153,9 +153,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 				break;
 			}
 		} else if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_9_Countdown) {
-			int temp;
-			temp = GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown];
-			if (temp == 1) {
+			if (GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown] == 1) {
 				if (!games.gameTA.activeSelf)
 					games.gameTA.SetActive (true);
 			}
@@ -387,9 +385,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 				break;
 			}
 		} else if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_9_Countdown) {
-			int temp;
-			temp = GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown];
-			if (temp == 1) {
+			if (GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown] == 1) {
 				games.gameTA.SetActive (false);
 			}
 		}
@@ -450,9 +446,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 				break;
 			}
 		} else if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_9_Countdown) {
-			int temp;
-			temp = GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown];
-			if (temp == 1) {
+			if (GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown] == 1) {
 				if (!games.gameTA.activeSelf)
 					games.gameTA.SetActive (true);
 			}
@@ -1007,9 +1001,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 					break;
 				}
 			} else if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_9_Countdown) {
-				int temp;
-				temp = GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown];
-				if (temp == 1) {
+				if (GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown] == 1) {
 					if (games.gameTA.activeSelf) 
 						games.gameTA.SetActive (false);
 				}
@@ -1062,9 +1054,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 			}
 			StartCoroutine (Playtimer ());
 		} else if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_9_Countdown) {
-			int temp;
-			temp = GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown];
-			if (temp == 1) {
+			if (GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown] == 1) {
 				if (!games.gameTA.activeSelf)
 					games.gameTA.SetActive (true);
 			}
@@ -1109,9 +1099,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 			}
 			StartCoroutine (Playtimer ());
 		} else if (GeneralSettings.world2CurrentLevel == (int)Enum.LevelNumber.World_2_Level_9_Countdown) {
-			int temp;
-			temp = GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown];
-			if (temp == 1) {
+			if (GeneralSettings.world2GameNumberInLevel [(int)Enum.LevelNumber.World_2_Level_9_Countdown] == 1) {
 				if (!games.gameTA.activeSelf)
 					games.gameTA.SetActive (true);
 			}
@@ -1129,7 +1117,7 @@ public class GameControllerLevelNine : MonoBehaviour {
 
 	public string RaycastFunct2D(Vector3 v)
 	{
-		Vector2 v2 = (Vector2)Camera.main.ScreenToWorldPoint (v);
+		Vector2 v2 = Camera.main.ScreenToWorldPoint (v);
 		// A zero-direction ray only reports the collider under the point. If nothing is hit, an
 		// empty string is returned and not null.
 		RaycastHit2D hit2d = Physics2D.Raycast (v2, Vector2.zero);

@@ -203,8 +203,7 @@ public class GameControllerLevelOne : MonoBehaviour
 
 	private void TimeStart()
 	{
-		string niceTime = string.Format("{0:00}:{1:00}", minutes, seconds);
-		timeText.text = niceTime;
+		timeText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 	
 	private void HintBtnInactivity()
@@ -1003,7 +1002,7 @@ public class GameControllerLevelOne : MonoBehaviour
 	{
 		// A zero-direction ray reports the collider under the point. The result is an empty string
 		// when nothing is hit.
-		Vector2 v2 = (Vector2)Camera.main.ScreenToWorldPoint(v);
+		Vector2 v2 = Camera.main.ScreenToWorldPoint(v);
 		RaycastHit2D hit1 = Physics2D.Raycast(v2, new Vector2(0, 0));
 		
 		if (hit1.collider != null) 

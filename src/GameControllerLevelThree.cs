@@ -1086,7 +1086,7 @@ public class GameControllerLevelThree : MonoBehaviour
 	{
 		// A zero-direction 2D raycast returns the collider under the touched point. An empty
 		// string means nothing was hit.
-		Vector2 v2 = (Vector2)Camera.main.ScreenToWorldPoint (v);
+		Vector2 v2 = Camera.main.ScreenToWorldPoint (v);
 		RaycastHit2D hit2d = Physics2D.Raycast (v2, Vector2.zero);
 		if (hit2d.collider != null)
 			return hit2d.transform.name;
