@@ -181,11 +181,11 @@ public class GameControllerLevelEight : MonoBehaviour
 			if(currentUsedFont != russianFont){
 			currentUsedFont = russianFont;
 
-			Text[] datasWithTag = Resources.FindObjectsOfTypeAll<Text> ();
-			foreach (Text data in datasWithTag) {
-				if (data.font == normalFont){
+			Text[] texts = Resources.FindObjectsOfTypeAll<Text> ();
+			foreach (Text text in texts) {
+				if (text.font == normalFont){
 
-						data.font = russianFont;
+						text.font = russianFont;
 
 				}
 			}
@@ -196,11 +196,11 @@ public class GameControllerLevelEight : MonoBehaviour
 			if(currentUsedFont == russianFont){
 				currentUsedFont = normalFont;
 				
-				Text[] datasWithTag = Resources.FindObjectsOfTypeAll<Text> ();
-				foreach (Text data in datasWithTag) {
-					if (data.font == russianFont){
+				Text[] texts = Resources.FindObjectsOfTypeAll<Text> ();
+				foreach (Text text in texts) {
+					if (text.font == russianFont){
 						
-						data.font = normalFont;
+						text.font = normalFont;
 						
 					}
 				}
@@ -1204,9 +1204,9 @@ public class GameControllerLevelEight : MonoBehaviour
 	//2d
 	public string RaycastFunct2D(Vector3 v){
 		
-		Vector2 vector2 = Camera.main.ScreenToWorldPoint (v);
+		Vector2 worldPoint = Camera.main.ScreenToWorldPoint (v);
 		
-		RaycastHit2D hit = Physics2D.Raycast (vector2, Vector2.zero);
+		RaycastHit2D hit = Physics2D.Raycast (worldPoint, Vector2.zero);
 		
 		if (hit.collider != null) {
 			

@@ -1319,8 +1319,8 @@ public class GameControllerLevelFive : MonoBehaviour
 	{
 		// A ray with zero direction returns the collider under the screen point. An empty string
 		// means nothing was hit there.
-		Vector2 p 				= Camera.main.ScreenToWorldPoint(v);
-		RaycastHit2D hit 		= Physics2D.Raycast(p, Vector2.zero);
+		Vector2 worldPoint 				= Camera.main.ScreenToWorldPoint(v);
+		RaycastHit2D hit 		= Physics2D.Raycast(worldPoint, Vector2.zero);
 		
 		if (hit.collider != null)
 		{                

@@ -178,15 +178,15 @@ public class GameControllerLevelFour : MonoBehaviour {
             currentUsedFont = russianFont;
             // FindObjectsOfTypeAll also returns inactive Text objects, so hidden menus get the new
             // font too.
-            Text[] arrayOFAllTextsForRussian = Resources.FindObjectsOfTypeAll<Text>();
-            foreach (Text tmp in arrayOFAllTextsForRussian)
+            Text[] texts = Resources.FindObjectsOfTypeAll<Text>();
+            foreach (Text text in texts)
             {
                 {
                     // Only texts using the normal font are switched; texts in other fonts stay as
                     // they are.
-                    if (tmp.font == normalFont)
+                    if (text.font == normalFont)
                     {
-                        tmp.font = russianFont;
+                        text.font = russianFont;
                     }
                 }
             }
@@ -195,13 +195,13 @@ public class GameControllerLevelFour : MonoBehaviour {
         {
             currentUsedFont = normalFont;
 
-            Text[] arrayOFAllTextsForRussian = Resources.FindObjectsOfTypeAll<Text>();
-            foreach (Text tmp in arrayOFAllTextsForRussian)
+            Text[] texts = Resources.FindObjectsOfTypeAll<Text>();
+            foreach (Text text in texts)
             {
                 {
-                    if (tmp.font == russianFont)
+                    if (text.font == russianFont)
                     {
-                        tmp.font = normalFont;
+                        text.font = normalFont;
                        
                     }
                 }
@@ -946,15 +946,15 @@ public class GameControllerLevelFour : MonoBehaviour {
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		Vector3 mousePosition = ray.origin;
 
-		GameObject wrongMesh = WrongAnswerObjectPooler.instance.GetPooledObject();
+		GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject();
 
 		// With no free pooled object no mark shows; the sound, the combo reset and the hint reset
 		// still follow.
-		if (wrongMesh != null) {
+		if (wrongAnswer != null) {
 			// The mark is placed at the tap's world x and y with z fixed at 20.
-			wrongMesh.transform.position = new Vector3(mousePosition.x, mousePosition.y, 20f);
-			wrongMesh.transform.rotation = transform.rotation;
-			wrongMesh.SetActive(true);
+			wrongAnswer.transform.position = new Vector3(mousePosition.x, mousePosition.y, 20f);
+			wrongAnswer.transform.rotation = transform.rotation;
+			wrongAnswer.SetActive(true);
 		}
 
 		//play error sound

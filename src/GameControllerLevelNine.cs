@@ -181,10 +181,10 @@ public class GameControllerLevelNine : MonoBehaviour {
 			if (currentUsedFont != russianFont) {
 				currentUsedFont = russianFont;
 			
-				Text[] objects = Resources.FindObjectsOfTypeAll<Text> ();
-				foreach (Text obj in objects) {
-					if (obj.font == normalFont) {
-						obj.font = russianFont;
+				Text[] texts = Resources.FindObjectsOfTypeAll<Text> ();
+				foreach (Text text in texts) {
+					if (text.font == normalFont) {
+						text.font = russianFont;
 					}
 				}
 			}
@@ -193,10 +193,10 @@ public class GameControllerLevelNine : MonoBehaviour {
 		if (PlayerPrefs.GetString ("choosenLanguage") != "_rus") {
 			if (currentUsedFont == russianFont) {
 				currentUsedFont = normalFont;
-				Text[] objects = Resources.FindObjectsOfTypeAll<Text> ();
-				foreach (Text obj in objects) {
-					if (obj.font == russianFont) {
-						obj.font = normalFont;
+				Text[] texts = Resources.FindObjectsOfTypeAll<Text> ();
+				foreach (Text text in texts) {
+					if (text.font == russianFont) {
+						text.font = normalFont;
 					}
 				}
 			}
@@ -811,15 +811,15 @@ public class GameControllerLevelNine : MonoBehaviour {
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		Vector3 cameraRayOrigin = ray.origin;
 
-		GameObject wrong = WrongAnswerObjectPooler.instance.GetPooledObject();
+		GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject();
 	
 		// If the pool is empty, the tap is still counted and punished, but no marker shows.
-		if (wrong != null) {
+		if (wrongAnswer != null) {
 			// The marker is placed at the ray origin's x and y, at a fixed depth of 20, the same
 			// depth the hint markers use.
-			wrong.transform.position = new Vector3(cameraRayOrigin.x, cameraRayOrigin.y, 20f);
-			wrong.transform.rotation = transform.rotation;
-			wrong.SetActive(true);	
+			wrongAnswer.transform.position = new Vector3(cameraRayOrigin.x, cameraRayOrigin.y, 20f);
+			wrongAnswer.transform.rotation = transform.rotation;
+			wrongAnswer.SetActive(true);	
 		}
 		SoundManager.Instance.SoundWrongPlay ();
 		ResetCombo ();
@@ -907,11 +907,11 @@ public class GameControllerLevelNine : MonoBehaviour {
 	private void HintTheObject()
 	{
 		GameObject hiddenObjects = GameObject.Find ("HiddenObjects");
-		int childs;
+		int childCount;
 		
 		if (hiddenObjects != null) {
-			childs = hiddenObjects.transform.childCount;
-			for (int i = 0; i < childs; i++) {
+			childCount = hiddenObjects.transform.childCount;
+			for (int i = 0; i < childCount; i++) {
 				// Only the first child with an enabled collider is marked, which is the object
 				// currently asked for. The scan stops after one marker.
 				if (hiddenObjects.transform.GetChild(i).collider2D.enabled == true) {
@@ -1117,10 +1117,10 @@ public class GameControllerLevelNine : MonoBehaviour {
 
 	public string RaycastFunct2D(Vector3 v)
 	{
-		Vector2 v2 = Camera.main.ScreenToWorldPoint (v);
+		Vector2 worldPoint = Camera.main.ScreenToWorldPoint (v);
 		// A zero-direction ray only reports the collider under the point. If nothing is hit, an
 		// empty string is returned and not null.
-		RaycastHit2D hit2d = Physics2D.Raycast (v2, Vector2.zero);
+		RaycastHit2D hit2d = Physics2D.Raycast (worldPoint, Vector2.zero);
 		
 		if (hit2d.collider != null) {
 			return hit2d.transform.name;

@@ -119,9 +119,9 @@ public class GameControllerLevelOne : MonoBehaviour
 		{	
 			currentUsedFont = russianFont;
 			
-			Text[] TextFindArray = (Text[])Resources.FindObjectsOfTypeAll(typeof(Text));
+			Text[] texts = (Text[])Resources.FindObjectsOfTypeAll(typeof(Text));
 			
-			foreach(Text text in TextFindArray)
+			foreach(Text text in texts)
 			{
 				if(text.font == normalFont)
 				{
@@ -134,9 +134,9 @@ public class GameControllerLevelOne : MonoBehaviour
 		{	
 			currentUsedFont = normalFont;
 			
-			Text[] TextFindArray = (Text[])Resources.FindObjectsOfTypeAll(typeof(Text));
+			Text[] texts = (Text[])Resources.FindObjectsOfTypeAll(typeof(Text));
 			
-			foreach(Text text in TextFindArray)
+			foreach(Text text in texts)
 			{
 				if(text.font == russianFont)
 				{
@@ -1002,11 +1002,11 @@ public class GameControllerLevelOne : MonoBehaviour
 	{
 		// A zero-direction ray reports the collider under the point. The result is an empty string
 		// when nothing is hit.
-		Vector2 v2 = Camera.main.ScreenToWorldPoint(v);
-		RaycastHit2D hit1 = Physics2D.Raycast(v2, new Vector2(0, 0));
+		Vector2 worldPoint = Camera.main.ScreenToWorldPoint(v);
+		RaycastHit2D hit = Physics2D.Raycast(worldPoint, new Vector2(0, 0));
 		
-		if (hit1.collider != null) 
-			return hit1.transform.name;
+		if (hit.collider != null) 
+			return hit.transform.name;
 		
 		return string.Empty;
 	}

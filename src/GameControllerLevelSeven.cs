@@ -963,14 +963,14 @@ public class GameControllerLevelSeven : MonoBehaviour
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         Vector3 rayPoint = ray.origin;
 
-        GameObject temp = WrongAnswerObjectPooler.instance.GetPooledObject();
+        GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject();
 
-        if (temp != null)
+        if (wrongAnswer != null)
         {
             // z of 20 places the marker at the same depth as hint markers.
-            temp.transform.position = new Vector3(rayPoint.x, rayPoint.y, 20);
-            temp.transform.rotation = transform.rotation;
-            temp.SetActive(true);
+            wrongAnswer.transform.position = new Vector3(rayPoint.x, rayPoint.y, 20);
+            wrongAnswer.transform.rotation = transform.rotation;
+            wrongAnswer.SetActive(true);
         }
 
         SoundManager.Instance.SoundWrongPlay();
@@ -1087,19 +1087,19 @@ public class GameControllerLevelSeven : MonoBehaviour
             {
                 if (objectsArray.transform.GetChild(i).collider2D.enabled == true)
                 {
-                    GameObject temp = HintObjectPooler.instance.GetPooledObject();
+                    GameObject hint = HintObjectPooler.instance.GetPooledObject();
 
-                    if (temp == null)
+                    if (hint == null)
                     {
                         return;
                     }
                     hints.hintOn = true;
-                    temp.transform.position = new Vector3(objectsArray.transform.GetChild(i).transform.position.x, objectsArray.transform.GetChild(i).transform.position.y, 20);
-                    temp.transform.rotation = objectsArray.transform.GetChild(i).transform.rotation;
-                    temp.SetActive(true);
+                    hint.transform.position = new Vector3(objectsArray.transform.GetChild(i).transform.position.x, objectsArray.transform.GetChild(i).transform.position.y, 20);
+                    hint.transform.rotation = objectsArray.transform.GetChild(i).transform.rotation;
+                    hint.SetActive(true);
                     
                     // The button is only locked if the marker really became active.
-                    if(temp.activeInHierarchy)
+                    if(hint.activeInHierarchy)
                         DisableBtnHint();
                     break;
                 }

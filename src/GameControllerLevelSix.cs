@@ -917,16 +917,16 @@ public class GameControllerLevelSix : MonoBehaviour
         
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         Vector3 mousePos = ray.origin;
-        GameObject wrong1 = WrongAnswerObjectPooler.instance.GetPooledObject();
+        GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject();
         // If the pool has nothing free, no marker shows; the sound, the combo reset and the hint
         // reset still follow.
-        if (wrong1 != null)
+        if (wrongAnswer != null)
         {
             // A z of 20 puts the marker at a fixed depth in front of the camera, whatever the ray
             // origin's depth is.
-            wrong1.transform.position = new Vector3(mousePos.x, mousePos.y, 20.00f);
-            wrong1.transform.rotation = transform.rotation;
-            wrong1.SetActive(true);
+            wrongAnswer.transform.position = new Vector3(mousePos.x, mousePos.y, 20.00f);
+            wrongAnswer.transform.rotation = transform.rotation;
+            wrongAnswer.SetActive(true);
         }
         SoundManager.Instance.SoundWrongPlay();
         ResetCombo();
@@ -1025,8 +1025,8 @@ public class GameControllerLevelSix : MonoBehaviour
         GameObject parentHiddenObjects = GameObject.Find("HiddenObjects");
         if (parentHiddenObjects != null)
         {
-            int parentCount = parentHiddenObjects.transform.childCount;
-            for (int i = 0; i < parentCount; i++)
+            int childCount = parentHiddenObjects.transform.childCount;
+            for (int i = 0; i < childCount; i++)
             {
                 if (parentHiddenObjects.transform.GetChild(i).collider2D.enabled == true)
                 {

@@ -952,8 +952,8 @@ public class GameControllerLevelTen : MonoBehaviour
         GameObject hiddenObjects = GameObject.Find("HiddenObjects");
         if (hiddenObjects != null)
         {
-            int chilrenCount = hiddenObjects.transform.childCount;
-            for (int i = 0; i < chilrenCount; i++)
+            int childCount = hiddenObjects.transform.childCount;
+            for (int i = 0; i < childCount; i++)
             {
                 if (hiddenObjects.transform.GetChild(i).collider2D.enabled)
                 {
@@ -1226,8 +1226,8 @@ public class GameControllerLevelTen : MonoBehaviour
     /// </summary>
     public string RaycastFunct2D(Vector3 v)
     {
-        Vector2 vec2 = Camera.main.ScreenToWorldPoint(v);
-        RaycastHit2D hit = Physics2D.Raycast(vec2, Vector2.zero);
+        Vector2 worldPoint = Camera.main.ScreenToWorldPoint(v);
+        RaycastHit2D hit = Physics2D.Raycast(worldPoint, Vector2.zero);
 
         if (hit.collider != null)
         {

@@ -733,13 +733,13 @@ public class GameControllerLevelThree : MonoBehaviour
 
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		Vector3 pos = ray.origin;
-		GameObject wrongItem = WrongAnswerObjectPooler.instance.GetPooledObject ();
+		GameObject wrongAnswer = WrongAnswerObjectPooler.instance.GetPooledObject ();
 		// If the pool is exhausted, only the marker is skipped; the sound, combo reset and hint
 		// cancel still follow.
-		if (wrongItem != null) {
-			wrongItem.transform.position = new Vector3 (pos.x, pos.y, 20f);
-			wrongItem.transform.rotation = transform.rotation;
-			wrongItem.SetActive (true);
+		if (wrongAnswer != null) {
+			wrongAnswer.transform.position = new Vector3 (pos.x, pos.y, 20f);
+			wrongAnswer.transform.rotation = transform.rotation;
+			wrongAnswer.SetActive (true);
 		}
 
 		SoundManager.Instance.SoundWrongPlay ();
@@ -1086,8 +1086,8 @@ public class GameControllerLevelThree : MonoBehaviour
 	{
 		// A zero-direction 2D raycast returns the collider under the touched point. An empty
 		// string means nothing was hit.
-		Vector2 v2 = Camera.main.ScreenToWorldPoint (v);
-		RaycastHit2D hit2d = Physics2D.Raycast (v2, Vector2.zero);
+		Vector2 worldPoint = Camera.main.ScreenToWorldPoint (v);
+		RaycastHit2D hit2d = Physics2D.Raycast (worldPoint, Vector2.zero);
 		if (hit2d.collider != null)
 			return hit2d.transform.name;
 		else

@@ -882,16 +882,16 @@ using UnityEngine.UI;
             // hierarchy order, that is, an object still in play.
             for (int i = 0; i < childCount; i++) {
                 if (hiddenObjects.transform.GetChild(i).collider2D.enabled) {
-                    GameObject firstObjectFound = HintObjectPooler.instance.GetPooledObject();
+                    GameObject hint = HintObjectPooler.instance.GetPooledObject();
                     // With no free pooled marker, hintOn stays false and Hint takes no coins.
-                    if (firstObjectFound == null) {
+                    if (hint == null) {
                         return;
                     }
                     hints.hintOn = true;
-                    firstObjectFound.transform.position = new Vector3(hiddenObjects.transform.GetChild(i).transform.position.x, hiddenObjects.transform.GetChild(i).transform.position.y, 20f);
-                    firstObjectFound.transform.rotation = hiddenObjects.transform.GetChild(i).transform.rotation;
-                    firstObjectFound.SetActive(true);
-                    if (firstObjectFound.activeInHierarchy) {
+                    hint.transform.position = new Vector3(hiddenObjects.transform.GetChild(i).transform.position.x, hiddenObjects.transform.GetChild(i).transform.position.y, 20f);
+                    hint.transform.rotation = hiddenObjects.transform.GetChild(i).transform.rotation;
+                    hint.SetActive(true);
+                    if (hint.activeInHierarchy) {
                         DisableBtnHint();
                     }
                     break;
