@@ -115,11 +115,11 @@ public class LevelOneGameSix : MonoBehaviour
 			
 			// Only the first twelve shuffled keys are kept, and every other entry is removed. With
 			// 42 objects, 30 entries are removed and the dictionary holds exactly twelve.
-			List<string> myUnusedItems = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
+			List<string> keysForRemoving = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
 			
 			//remove the items from the dictionary
-			foreach (var thing in myUnusedItems)
-				gameController.hiddenObjectsDictionary.Remove(thing);
+			foreach (var keyForRemoving in keysForRemoving)
+				gameController.hiddenObjectsDictionary.Remove(keyForRemoving);
 			
 			//the first four objects for the menu
 			gameController.items.item1text.text = gameController.hiddenObjectsDictionary[keys[0]];

@@ -100,10 +100,10 @@ public class LevelSixGameSix : MonoBehaviour
             }
 
             //REMOVE UN-NEEDED ELEMENTS
-            var removedUnneededElementsFromDictionary = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
-            foreach (string element in removedUnneededElementsFromDictionary)
+            var keysForRemoving = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
+            foreach (string keyForRemoving in keysForRemoving)
             {
-                gameController.hiddenObjectsDictionary.Remove(element);
+                gameController.hiddenObjectsDictionary.Remove(keyForRemoving);
             }
 
             //ADD TEXT TO BUTTONS

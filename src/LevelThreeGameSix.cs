@@ -101,13 +101,13 @@ public class LevelThreeGameSix : MonoBehaviour
 			
 			// Except yields the 20 dropped names, and the list is built before removal so the
 			// dictionary is not changed while it is being read.
-			List<string> items = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
+			List<string> keysForRemoving = gameController.hiddenObjectsDictionary.Keys.Except(keys).ToList();
 			
-			foreach (string item in items)
+			foreach (string keyForRemoving in keysForRemoving)
 			{
 			    // Afterwards the dictionary holds only the 12 active objects that the controller
 			    // works from.
-			    gameController.hiddenObjectsDictionary.Remove(item);
+			    gameController.hiddenObjectsDictionary.Remove(keyForRemoving);
 			}
 			
 			// ovde setujo text iz niza
