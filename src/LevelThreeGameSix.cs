@@ -133,7 +133,7 @@ public class LevelThreeGameSix : MonoBehaviour
 	}
     #endregion
 
-    #region Funcitons
+    #region Functions
     private void Win()
     {
         // The win threshold is 12, equal to the number of kept objects, not the 32 in the scene.
