@@ -73,9 +73,9 @@ public class GameControllerLevelTen : MonoBehaviour
         // Only the game whose number is stored for the current level is switched on; other levels
         // or numbers leave every game inactive. The same switch is repeated in each place that
         // shows or hides the game.
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
         {
-            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO])
+            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN])
             {
                 case 1:
                     if (!games.game1.activeSelf)
@@ -179,7 +179,7 @@ public class GameControllerLevelTen : MonoBehaviour
         playTime = 0;
         seconds = 0;
         minutes = 0;
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
         {
             StartCoroutine(Playtimer());
         }
@@ -353,9 +353,9 @@ public class GameControllerLevelTen : MonoBehaviour
             yield return null;
         } while (animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f);
 
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
         {
-            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO])
+            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN])
             {
                 case 1:
                     games.game1.SetActive(false);
@@ -421,9 +421,9 @@ public class GameControllerLevelTen : MonoBehaviour
         menuManager.ShowMenu(menus.gamePlayMenu);
         StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
         StartCoroutine(WaitForPauseMenuToClose());
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
         {
-            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO])
+            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN])
             {
                 case 1:
                     if (!games.game1.activeSelf)
@@ -486,7 +486,7 @@ public class GameControllerLevelTen : MonoBehaviour
 
         Variables.startGame = true;
         Variables.pauseOn = false;
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
             StartCoroutine(Playtimer());
         else if (GeneralSettings.world2CurrentLevel == 9)
             StartCoroutine(CountdownTimer());
@@ -1031,9 +1031,9 @@ public class GameControllerLevelTen : MonoBehaviour
             Variables.startGame = false;
             Variables.pauseOn = true;
             StopAllCoroutines(); // ends the running timer now; the answer starts a new one
-            if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+            if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
             {
-                switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO])
+                switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN])
                 {
                     case 1:
                         if (games.game1.activeSelf)
@@ -1101,9 +1101,9 @@ public class GameControllerLevelTen : MonoBehaviour
 
         Variables.startGame = true;
         Variables.pauseOn = false;       
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
         {
-            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO])
+            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN])
             {
                 case 1:
                     if (!games.game1.activeSelf)
@@ -1164,9 +1164,9 @@ public class GameControllerLevelTen : MonoBehaviour
     {
         Variables.startGame = true;
         Variables.pauseOn = false;
-        if (GeneralSettings.world2CurrentLevel == GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO)
+        if (GeneralSettings.world2CurrentLevel == GeneralSettings.LEVEL_TEN)
         {
-            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO])
+            switch (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN])
             {
                 case 1:
                     if (!games.game1.activeSelf)

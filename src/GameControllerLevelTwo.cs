@@ -110,8 +110,8 @@ using UnityEngine.UI;
 
 
 
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
-            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
+            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]) {
                 case 1:
                     if (!games.game1.activeSelf) {
                         games.game1.SetActive(true);
@@ -209,7 +209,7 @@ using UnityEngine.UI;
         combos.combo2x = combos.combo3x = combos.combo4x = combos.combo5x = combos.combo6x = false;
         playTime = seconds = minutes = 0;
 
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
             StartCoroutine(Playtimer());
         }
 
@@ -353,8 +353,8 @@ using UnityEngine.UI;
         } while (stateInfo.normalizedTime < 1);
 
         // run this part when the animation is done
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
-            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
+            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]) {
                 case 1:
                     games.game1.SetActive(false);
                     break;
@@ -424,8 +424,8 @@ using UnityEngine.UI;
         StopAllCoroutines(); // also ends a timer that a pause shorter than its animation left waiting
         StartCoroutine(WaitForPauseMenuToClose());
 
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
-            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
+            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]) {
                 case 1:
                     if (!games.game1.activeSelf) {
                         games.game1.SetActive(true);
@@ -501,7 +501,7 @@ using UnityEngine.UI;
         Variables.startGame = true;
         Variables.pauseOn = false;
 
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
             StartCoroutine(Playtimer());
         } else if (GeneralSettings.currentLevel == 2) {
             StartCoroutine(CountdownTimer());
@@ -949,8 +949,8 @@ using UnityEngine.UI;
             Variables.pauseOn = true;
             StopAllCoroutines(); // ends the running timer now; the answer starts a new one
 
-            if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
-                switch (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]) {
+            if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
+                switch (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]) {
                     case 1:
                         if (games.game1.activeSelf) {
                             games.game1.SetActive(false);
@@ -1027,8 +1027,8 @@ using UnityEngine.UI;
         Variables.startGame = true;
         Variables.pauseOn = false;
 
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
-            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
+            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]) {
                 case 1:
                     if (!games.game1.activeSelf) {
                         games.game1.SetActive(true);
@@ -1099,8 +1099,8 @@ using UnityEngine.UI;
         Variables.startGame = true;
         Variables.pauseOn = false;
 
-        if (GeneralSettings.currentLevel == GeneralSettings.CURRENT_LEVEL) {
-            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]) {
+        if (GeneralSettings.currentLevel == GeneralSettings.LEVEL_TWO) {
+            switch (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]) {
                 case 1:
                     if (!games.game1.activeSelf) {
                         games.game1.SetActive(true);

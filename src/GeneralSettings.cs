@@ -20,10 +20,10 @@ public static class GeneralSettings
 	public const string COMBO_SIX_POSTFIX = "X6";
 	public const int POINTS_PER_OBJECT = 10000;
 	public const int NUMBER_OF_ITEMS = 4;
-	public const int CURRENT_LEVEL = 1;
+	public const int LEVEL_TWO = 1;
 	public const int CURRENT_GAME_LEVEL_TWO_FIVE = 5;
 	public const int MAX_NUMBER_OF_OBJECTS_IN_GAME_LEVEL_TWO_FIVE = 12;
-	public const int CURRENT_LEVEL_IN_GROUP_TWO = 8;
+	public const int LEVEL_TEN = 8;
 	public const int CURRENT_GAME_TEN_GAME_THREE = 3;
 
 	// Coins of a new player, a hint's price and a won round's reward

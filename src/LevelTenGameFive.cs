@@ -45,7 +45,7 @@ public class LevelTenGameFive : MonoBehaviour
 	{
 		// Index 8 holds level ten's stage counter, and this script acts only while it reads 5; the
 		// same scene can host the other stages.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 5)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 5)
 		{
 			Variables.startGame = true;
 			
@@ -99,7 +99,7 @@ public class LevelTenGameFive : MonoBehaviour
 	/// </summary>
 	void Win()
 	{
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 5 && gameController.numberOfHiddenObjects == 12)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 5 && gameController.numberOfHiddenObjects == 12)
 		{
 			Variables.startGame = false;
 			
@@ -108,16 +108,16 @@ public class LevelTenGameFive : MonoBehaviour
 			
 			// Moves the counter to stage six, which also stops this script's checks from passing
 			// again.
-			GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]++;
+			GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]++;
 			
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] += gameController.pointsSum;
+			GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN] += gameController.pointsSum;
 			
 			// Saves counter, coins and points together so a restart resumes at the next stage with
 			// the totals kept.
-			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.Save();
 			
 		}
@@ -138,7 +138,7 @@ public class LevelTenGameFive : MonoBehaviour
 	
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 5)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 5)
 		{
 			// The raycast result is the name of the object under the pointer, and the branches
 			// below compare against it.

@@ -37,7 +37,7 @@ public class LevelTenGameFour : MonoBehaviour
 	void StartGame()
 	{
 		// Acts only while level ten's stage counter (index 8) equals 4.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 4)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 4)
 		{
 			Variables.startGame = true;
 			
@@ -87,7 +87,7 @@ public class LevelTenGameFour : MonoBehaviour
 	{
 		// The win needs exactly ten finds; clearing startGame first makes the reward run only
 		// once.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 4 && gameController.numberOfHiddenObjects == 10)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 4 && gameController.numberOfHiddenObjects == 10)
 		{
 			Variables.startGame = false;
 			
@@ -95,14 +95,14 @@ public class LevelTenGameFour : MonoBehaviour
 			Invoke("CallFinishLevelHolder", 1.1f);
 
 			// Advances the counter to stage five and saves it with the coins and points.
-			GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]++;
+			GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]++;
 			
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] += gameController.pointsSum;
+			GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN] += gameController.pointsSum;
 			
-			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.Save();
 			
 		}
@@ -121,7 +121,7 @@ public class LevelTenGameFour : MonoBehaviour
 	
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 4)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 4)
 		{
 			string result = gameController.RaycastFunct2D(Input.mousePosition);
 

@@ -33,7 +33,7 @@ public class LevelTenGameOne : MonoBehaviour
 	void StartGame()
 	{		
 		// Runs only when level ten's counter (index 8) is 1.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 1)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 1)
 		{
 			Variables.startGame = true;
 			
@@ -80,21 +80,21 @@ public class LevelTenGameOne : MonoBehaviour
 	void Win()
 	{
 		// Four finds clear the stage; clearing startGame keeps the payout from repeating.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 1 && gameController.numberOfHiddenObjects == 4)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 1 && gameController.numberOfHiddenObjects == 4)
 		{
 			Variables.startGame = false;	
 			
 			Invoke("CallFinishLevelHolder", 1.1f);
 			
 			// Advances to stage two; counter, coins and points are saved together below.
-			GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]++;
+			GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]++;
 			
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] += gameController.pointsSum;
+			GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN] += gameController.pointsSum;
 			
-			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.Save();
 			
 		}
@@ -112,7 +112,7 @@ public class LevelTenGameOne : MonoBehaviour
 
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 1)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 1)
 		{
 			string result = gameController.RaycastFunct2D(Input.mousePosition);
 

@@ -61,7 +61,7 @@ public class LevelTenGameSix : MonoBehaviour
 	void StartGame()
 	{
 		// Acts only while level ten's counter (index 8) is 6.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 6)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 6)
 		{
 			Variables.startGame = true;
 			
@@ -127,7 +127,7 @@ public class LevelTenGameSix : MonoBehaviour
 	{
 		// Twelve finds match the twelve kept objects; clearing startGame first keeps the reward
 		// from repeating.
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 6 && gameController.numberOfHiddenObjects == 12)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 6 && gameController.numberOfHiddenObjects == 12)
 		{
 			Variables.startGame = false;
 			
@@ -135,15 +135,15 @@ public class LevelTenGameSix : MonoBehaviour
 
 			// The counter stays at 6, so this last stage stays selected, while coins and points
 			// still build up.
-			GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] = 6;
+			GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] = 6;
 
 			GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-			GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] += gameController.pointsSum;
+			GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN] += gameController.pointsSum;
 			
 			// Counter, coins and points are written in one save.
-			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+			PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN]);
 			PlayerPrefs.Save();
 			
 		}
@@ -161,7 +161,7 @@ public class LevelTenGameSix : MonoBehaviour
 	
 	void FindHiddenObjects()
 	{
-		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 6)
+		if(GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 6)
 		{
 			string result = gameController.RaycastFunct2D(Input.mousePosition);
 			

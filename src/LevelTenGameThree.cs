@@ -40,7 +40,7 @@ public class LevelTenGameThree : MonoBehaviour
     {
         // Several game scripts can sit in the same scene; only the one whose number matches the
         // saved game number for this level sets up the round.
-        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] ==
+        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] ==
             GeneralSettings.CURRENT_GAME_TEN_GAME_THREE)
         {
             Variables.startGame = true;
@@ -88,7 +88,7 @@ public class LevelTenGameThree : MonoBehaviour
     /// </summary>
     private void Win()
     {
-        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == GeneralSettings.CURRENT_GAME_TEN_GAME_THREE
+        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == GeneralSettings.CURRENT_GAME_TEN_GAME_THREE
             && gameController.numberOfHiddenObjects == 8)
         {
             Variables.startGame = false;
@@ -97,12 +97,12 @@ public class LevelTenGameThree : MonoBehaviour
             Invoke("CallFinishLevelHolder", 1.1f);
             // Incrementing the game number moves the level to its next game; it is saved below so
             // the next launch resumes there.
-            GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]++;
+            GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]++;
             GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-            GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO ] += gameController.pointsSum;
-            PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+            GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN ] += gameController.pointsSum;
+            PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]);
             PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-            PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+            PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN]);
             PlayerPrefs.Save();
         }
     }
@@ -121,7 +121,7 @@ public class LevelTenGameThree : MonoBehaviour
 
     private void FindHiddenObjects()
     {
-        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] ==
+        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] ==
             GeneralSettings.CURRENT_GAME_TEN_GAME_THREE)
         {
             // The raycast result is read every frame but only acted on when a single touch ends or

@@ -34,7 +34,7 @@ public class LevelTenGameTwo : MonoBehaviour
     private void StartGame()
     {
         // Only runs when the saved game number for this level equals 2.
-        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 2
+        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 2
             )
         {
             Variables.startGame = true;
@@ -73,18 +73,18 @@ public class LevelTenGameTwo : MonoBehaviour
     /// </summary>
     private void Win()
     {
-        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] == 2
+        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] == 2
             && gameController.numberOfHiddenObjects == 6)
         {
             Variables.startGame = false;
             Invoke("CallFinishLevelHolder", 1.1f);
             // Moves the level on to game 3 and saves it with the coins and points.
-            GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]++;
+            GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]++;
             GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-            GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO ] += gameController.pointsSum;
-            PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+            GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN ] += gameController.pointsSum;
+            PlayerPrefs.SetInt("levelTenGameNumber", GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN]);
             PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-            PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO]);
+            PlayerPrefs.SetInt("pointsInLevelTen", GeneralSettings.world2Points[GeneralSettings.LEVEL_TEN]);
             PlayerPrefs.Save();
         }
     }
@@ -103,7 +103,7 @@ public class LevelTenGameTwo : MonoBehaviour
 
     private void FindHiddenObjects()
     {
-        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.CURRENT_LEVEL_IN_GROUP_TWO] ==
+        if (GeneralSettings.world2GameNumberInLevel[GeneralSettings.LEVEL_TEN] ==
             2)
         {
             string result = gameController.RaycastFunct2D(Input.mousePosition);

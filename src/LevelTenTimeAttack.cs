@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Timed mode for level ten: the round ends when the timer reaches zero, not when objects run out,
-/// and it uses fixed index 9 instead of CURRENT_LEVEL_IN_GROUP_TWO.
+/// and it uses index 9, level ten's time-attack slot, instead of LEVEL_TEN.
 /// </summary>
 public class LevelTenTimeAttack : MonoBehaviour
 {

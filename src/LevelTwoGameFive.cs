@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Game five of level two: twelve objects, gated by gameNumberInLevel for CURRENT_LEVEL.
+/// Game five of level two: twelve objects, gated by gameNumberInLevel for LEVEL_TWO.
 /// </summary>
 public class LevelTwoGameFive : MonoBehaviour
 {
@@ -41,7 +41,7 @@ public class LevelTwoGameFive : MonoBehaviour
 
     private void StartGame()
     {
-        if (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE)
+        if (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE)
         {
             Variables.startGame = true;
             for (int i = 0; i < hiddenObjectsInThisGame.Length; i++)
@@ -79,19 +79,19 @@ public class LevelTwoGameFive : MonoBehaviour
     /// </summary>
     private void Win()
     {
-        if (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE  
+        if (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE  
             && gameController.numberOfHiddenObjects == GeneralSettings.MAX_NUMBER_OF_OBJECTS_IN_GAME_LEVEL_TWO_FIVE)
         {
             Variables.startGame = false;
             Invoke("CallFinishLevelHolder", 1.1f);
             // Moves level two on to its next game; saved as levelTwoGameNumber with coins and
             // points.
-            GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]++;
+            GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]++;
             GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-            GeneralSettings.points[GeneralSettings.CURRENT_LEVEL] += gameController.pointsSum;
-            PlayerPrefs.SetInt("levelTwoGameNumber", GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]);
+            GeneralSettings.points[GeneralSettings.LEVEL_TWO] += gameController.pointsSum;
+            PlayerPrefs.SetInt("levelTwoGameNumber", GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]);
             PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-            PlayerPrefs.SetInt("pointsInLevelTwo", GeneralSettings.points[GeneralSettings.CURRENT_LEVEL]);
+            PlayerPrefs.SetInt("pointsInLevelTwo", GeneralSettings.points[GeneralSettings.LEVEL_TWO]);
             PlayerPrefs.Save();
         }
     }
@@ -109,7 +109,7 @@ public class LevelTwoGameFive : MonoBehaviour
 
     private void FindHiddenObjects()
     {
-        if (GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE)
+        if (GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO] == GeneralSettings.CURRENT_GAME_LEVEL_TWO_FIVE)
         {
             string result = gameController.RaycastFunct2D(Input.mousePosition);
 

@@ -39,7 +39,7 @@ public class LevelTwoGameTwo : MonoBehaviour
     {
         // Runs only when this is the current stage of level two; inactive stage objects still call
         // Start and reach this check.
-        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL])
+        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO])
         {
             Variables.startGame = true;
             for (int i = 0; i < hiddenObjectsInThisGame.Length; i++)
@@ -84,19 +84,19 @@ public class LevelTwoGameTwo : MonoBehaviour
     {
         // Finishing means six finds, one per object; the count rises once per found object because
         // its collider is turned off on the find.
-        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL] && 6 == gameController.numberOfHiddenObjects)
+        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO] && 6 == gameController.numberOfHiddenObjects)
         {
             // Clearing startGame first stops Update from calling Win again and saving twice.
             Variables.startGame = false;
             Invoke("CallFinishLevelHolder", 1.1f);
             // Advances to the next stage and saves it, so this stage's checks fail from now on.
-            GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]++;
+            GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]++;
             GeneralSettings.coins += GeneralSettings.coinsAddedOnEndOfLevel;
-            // points[CURRENT_LEVEL] holds the level-two total; this stage's pointsSum is added to it.
-            GeneralSettings.points[GeneralSettings.CURRENT_LEVEL] += gameController.pointsSum;
-            PlayerPrefs.SetInt("levelTwoGameNumber", GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL]);
+            // points[LEVEL_TWO] holds the level-two total; this stage's pointsSum is added to it.
+            GeneralSettings.points[GeneralSettings.LEVEL_TWO] += gameController.pointsSum;
+            PlayerPrefs.SetInt("levelTwoGameNumber", GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO]);
             PlayerPrefs.SetInt("coins", GeneralSettings.coins);
-            PlayerPrefs.SetInt("pointsInLevelTwo", GeneralSettings.points[GeneralSettings.CURRENT_LEVEL]);
+            PlayerPrefs.SetInt("pointsInLevelTwo", GeneralSettings.points[GeneralSettings.LEVEL_TWO]);
             PlayerPrefs.Save();
         }
     }
@@ -115,7 +115,7 @@ public class LevelTwoGameTwo : MonoBehaviour
 
     void FindHiddenObjects()
     {
-        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.CURRENT_LEVEL])
+        if (2 == GeneralSettings.gameNumberInLevel[GeneralSettings.LEVEL_TWO])
         {
             // The raycast runs every frame, but its result counts only on the frame a single touch
             // ends.
