@@ -1319,7 +1319,7 @@ public class GameControllerLevelFive : MonoBehaviour
 	{
 		// A ray with zero direction returns the collider under the screen point. An empty string
 		// means nothing was hit there.
-		Vector2 worldPoint 				= Camera.main.ScreenToWorldPoint(v);
+		Vector2 worldPoint 		= Camera.main.ScreenToWorldPoint(v);
 		RaycastHit2D hit 		= Physics2D.Raycast(worldPoint, Vector2.zero);
 		
 		if (hit.collider != null)
